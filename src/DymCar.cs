@@ -1,0 +1,24 @@
+/// <summary>
+/// Keeps the smoke one unit behind the car on X and level with it on Y, leaving Z unchanged.
+/// </summary>
+[System.Serializable]
+public class DymCar : UnityEngine.MonoBehaviour
+{
+    public UnityEngine.Transform car;
+    public UnityEngine.Transform trans;
+    public virtual void Start()
+    {
+        this.trans = this.gameObject.transform;
+    }
+    public virtual void Update()
+    {
+        float targetX = this.car.position.x - 1;
+        UnityEngine.Vector3 position = this.trans.position;
+        position.x = targetX;
+        this.trans.position = position;
+        float targetY = this.car.position.y;
+        position = this.trans.position;
+        position.y = targetY;
+        this.trans.position = position;
+    }
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Empty component; it does nothing when attached.
+/// </summary>
+[System.Serializable]
+public class J_EasyTouchTemplate : UnityEngine.MonoBehaviour
+{
+}

@@ -1,0 +1,59 @@
+using UnityEngine;
+
+[System.Serializable]
+public class LaserStrL : MonoBehaviour
+{
+	public Transform LaserTlow;
+	public bool widzialny;
+	public Transform trans;
+	public Transform Pusty;
+	
+	public virtual void  Awake ()
+	{
+		trans = transform;
+	}
+	
+	public virtual void  Update ()
+	{
+		bool a = true;
+		if (widzialny == a)
+		{
+			Move();
+		}
+	}
+	
+	public virtual void  Move ()
+	{
+		// Mirror of LaserStr; the z of 360 tilts the look vector so LookRotation yields a z angle
+		// toward the player.
+		Vector3 a = new Vector3(trans.position.x, trans.position.y, 0) - Org.PozYou;
+		a.z = 360;
+		Quaternion b = Quaternion.LookRotation(a, new Vector3(0, 0, 1));
+		// Slerp by deltaTime turns gradually toward the player.
+		Pusty.localRotation = Quaternion.Slerp(Pusty.localRotation, b, Time.deltaTime * 1);
+		// The barrel follows only for angles between 180 and 360 degrees, the opposite arc to
+		// LaserStr.
+		if (Pusty.localEulerAngles.z < 360)
+		{
+			if (Pusty.localEulerAngles.z > 180)
+			{
+				Vector3 katy;
+				katy = LaserTlow.localEulerAngles;
+				katy.z = Pusty.localEulerAngles.z;
+				LaserTlow.localEulerAngles = katy;
+			}
+		}
+	}
+	
+	public virtual void  OnBecameInvisible ()
+	{
+		widzialny = false;
+	}
+	
+	public virtual void  OnBecameVisible ()
+	{
+		widzialny = true;
+	}
+	
+	public virtual void  Main (){}
+}

@@ -1,0 +1,60 @@
+using UnityEngine;
+
+[System.Serializable]
+public class brzuchAnim : MonoBehaviour {
+
+	public You yosS;
+	public Transform trans;
+	public Animation AnimBrzuch;
+	public Animation AnimNogi;
+	public bool wLocie =false;
+
+	// Use this for initialization
+	public void Start () {
+	
+		trans = gameObject.transform;
+	}
+	
+	// Update is called once per frame
+	public void Update () {
+		Move ();
+	}
+
+	/// <summary>
+	/// Faces the body toward the player's direction and switches between jump and walk animations
+	/// only when the jump state changes.
+	/// </summary>
+	public void Move(){
+		bool id = true;
+		bool nid = false;
+
+		if(yosS.mOnRight == id){
+			int rozmm = 0;
+			Quaternion rozna = trans.localRotation;
+			// Only the y of the quaternion is written, with the raw values 0 and 180.
+			rozna.y = rozmm;
+			trans.localRotation = rozna;
+		} else {
+			int rozm = 180;
+			Quaternion rozna = trans.localRotation;
+			rozna.y = rozm;
+			trans.localRotation = rozna;
+		}
+
+		// wLocie holds the last state, so the animations start once per change and are not
+		// restarted every frame.
+		if(yosS.JumpWlocie == id && wLocie == nid){
+			wLocie = true;
+			AnimBrzuch.Play("brzuchSkok");
+			AnimBrzuch.PlayQueued("brzuchSkok2");
+			AnimNogi.Play("NigiSkok1");
+			AnimNogi.PlayQueued("NigiSkok2");
+		}
+		else if(yosS.JumpWlocie == nid && wLocie == id){
+			wLocie = false;
+			AnimBrzuch.Play("brzuchWalk1");
+			AnimNogi.Play("nogiWalk1");
+		}
+	}
+
+}

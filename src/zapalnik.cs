@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class zapalnik : MonoBehaviour
+{
+
+	public void Start ()
+	{
+
+	}
+//---------------------------
+	
+	public void Update ()
+	{
+
+	}
+}
