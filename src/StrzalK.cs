@@ -59,9 +59,9 @@ public class StrzalK : MonoBehaviour {
 		}else {
 			Org.hitBonusId = 0;
 		}
-		Org.hiyPolic+=1;
+		Org.EcxNal+=1;
 		HitBonus[Org.hitBonusId].SetActive(true);
-		HitBonus[Org.hitBonusId].SendMessage("D", this.transform.position);
+		HitBonus[Org.hitBonusId].SendMessage("D", this.transform.position.y);
 	}
 	//wbudowany skrypt Unity - prawie tak jak CollisionEnter tylko dodajemy tag na "isTrigger" na collaiderze, a wszelkie informację lądują w "OnTriggerEnter()", nie można używac obu. Kiedy gracz wejdzie w Trigger to skrypt będzie mógłw łaczyć sie do zdarzeń.
 	public new virtual void OnTriggerEnter (Collider other) {
