@@ -4,55 +4,30 @@ using UnityEngine;
 
 static class Program
 {
-	static GameObject Obiekt(string name, GameObject parent = null)
-	{
-		GameObject go = new GameObject(name);
-		if (parent != null) go.transform.parent = parent.transform;
-		return go;
-	}
-
 	static void Main()
 	{
-		foreach (string n in new[] { "Asource1", "Asource2", "Asource3", "Asource4", "AsourceB" })
-			Obiekt(n).AddComponent<AudioSource>();
-		Obiekt("BombCosObj").AddComponent<bombCos>();
-		Obiekt("kontKam").AddComponent<Kamera>();
-		for (int i = 0; i < 8; i++)
-		{
-			GameObject kont = Obiekt(i < 5 ? "MonKont1_" + i : "MonKont3_" + (i - 5));
-			kont.AddComponent<MonKont>();
-			Obiekt("Moneta", kont).SetActive(false);
-		}
-		Obiekt("Boom3"); Obiekt("Skrawki"); Obiekt("Tutorial3");
-		GameObject gruz = Obiekt("GruzStolu");
-		Obiekt("Noga", gruz).SetActive(false);
-
-		GameObject orgObj = Obiekt("Org");
-		orgObj.AddComponent<AudioSource>();
-		Org org = orgObj.AddComponent<Org>();
-		orgObj.AddComponent<Achiv>();
+		Org org = Poziom.Zbuduj();
+		GameObject gruz = Poziom.Obiekt("GruzStolu");
+		Poziom.Obiekt("Noga", 0, gruz).SetActive(false);
 		org.skrCos = new Cos[] { gruz.AddComponent<Cos>() };
 
-		GameObject hero = Obiekt("You");
-		hero.layer = 13;
+		GameObject hero = Poziom.Obiekt("You", 13);
 		hero.AddComponent<Rigidbody>().useGravity = false;
 		hero.AddComponent<You>();
 		org.PlayerWgrze = hero;
 
 		// Inspector values are in place before Awake: the piece wakes when switched on.
-		GameObject stol = Obiekt("CC_Stol");
+		GameObject stol = Poziom.Obiekt("CC_Stol", 17);
 		stol.SetActive(false);
-		stol.layer = 17;
 		stol.transform.position = new Vector3(0.5f, 2, 0);
 		stol.AddComponent<Rigidbody>().useGravity = false;
 		Cos_new mebel = stol.AddComponent<Cos_new>();
 		mebel.Sprite = stol.AddComponent<tk2dSprite>();
 		mebel.myColor = Color.white;
-		mebel.BoomObject = Obiekt("Boom", stol);
+		mebel.BoomObject = Poziom.Obiekt("Boom", 0, stol);
 		mebel.audioBreak = new AudioClip { name = "trzask" };
 		stol.SetActive(true);
-		GameObject podloga = Obiekt("Podloga");
-		podloga.layer = 8;
+		GameObject podloga = Poziom.Obiekt("Podloga", 8);
 
 		System.Console.WriteLine("Scene ready: Org found {0} coin containers, hero registered: {1}", Org.MonKont1.Length, Org.instance.YouSkr != null);
 		Host.Frame();

@@ -6,9 +6,8 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Builds what the level's scene holds for Org to find by name (audio sources, blast, camera, coin
-/// containers, effects), then the "Org" object with Org and Achiv; after each test, no call that the
-/// host made may have thrown.
+/// Each test starts on the level's scene as the example builds it; after it, no call that the host
+/// made may have thrown.
 /// </summary>
 public abstract class Scena : IDisposable
 {
@@ -22,32 +21,12 @@ public abstract class Scena : IDisposable
 		Billing.Paid = Org.Pauza = Org.Reset = Org.Dopalacz = Org.wKasynie = false;
 		Org.IDMMonKont = Org.IDMMonKont3 = 0;
 		Org.TvKount = Org.EcxNal = Org.destrScore = Org.hitBonusId = 0;
-		foreach (string n in new[] { "Asource1", "Asource2", "Asource3", "Asource4", "AsourceB" })
-			Obiekt(n).AddComponent<AudioSource>();
-		Obiekt("BombCosObj").AddComponent<bombCos>();
-		Obiekt("kontKam").AddComponent<Kamera>();
-		for (int i = 0; i < 8; i++)
-		{
-			GameObject kont = Obiekt(i < 5 ? "MonKont1_" + i : "MonKont3_" + (i - 5));
-			kont.AddComponent<MonKont>();
-			Obiekt("Moneta", 0, kont).SetActive(false);
-		}
-		Obiekt("Boom3"); Obiekt("Skrawki"); Obiekt("Tutorial3");
-		GameObject o = Obiekt("Org");
-		o.AddComponent<AudioSource>();
-		org = o.AddComponent<Org>();
-		o.AddComponent<Achiv>();
-		org.KamSkr = Org.kontKam.GetComponent<Kamera>();
+		org = Poziom.Zbuduj();
 	}
 
 	public virtual void Dispose() { Assert.Empty(Host.Errors); }
 
-	protected static GameObject Obiekt(string name, int layer = 0, GameObject parent = null)
-	{
-		GameObject go = new GameObject(name) { layer = layer };
-		if (parent != null) go.transform.parent = parent.transform;
-		return go;
-	}
+	protected static GameObject Obiekt(string name, int layer = 0, GameObject parent = null) { return Poziom.Obiekt(name, layer, parent); }
 
 	/// <summary>An object with a box collider, as the other side of a trigger or collision.</summary>
 	protected static Collider Cialo(string name, int layer, Vector3 position = default(Vector3))
