@@ -7,7 +7,7 @@ public class tk2dSprite : MonoBehaviour
 {
 	public Color color = Color.white;
 	public Vector3 scale = Vector3.one;
-	public tk2dSpriteDefinition spriteDef = new tk2dSpriteDefinition();
+	tk2dSpriteDefinition spriteDef = new tk2dSpriteDefinition();
 	public tk2dSpriteDefinition GetCurrentSpriteDef() { return spriteDef; }
 }
 

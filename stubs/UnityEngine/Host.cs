@@ -11,7 +11,7 @@ namespace UnityEngine
 {
 	public static class Time
 	{
-		public static float deltaTime, unscaledDeltaTime, time, realtimeSinceStartup;
+		public static float deltaTime, unscaledDeltaTime, time;
 		public static float timeScale = 1;
 		public static int frameCount;
 	}
@@ -49,7 +49,7 @@ namespace UnityEngine
 		public static void Clear()
 		{
 			scena.Clear(); doZniszczenia.Clear(); korutyny.Clear(); Errors.Clear();
-			Time.time = Time.realtimeSinceStartup = Time.deltaTime = Time.unscaledDeltaTime = 0;
+			Time.time = Time.deltaTime = Time.unscaledDeltaTime = 0;
 			Time.timeScale = 1;
 			Time.frameCount = 0;
 		}
@@ -67,7 +67,6 @@ namespace UnityEngine
 		{
 			Time.frameCount++;
 			Time.unscaledDeltaTime = frameTime;
-			Time.realtimeSinceStartup += frameTime;
 			Time.deltaTime = frameTime * Time.timeScale;
 			Time.time += Time.deltaTime;
 			foreach (MonoBehaviour mb in Aktywne())

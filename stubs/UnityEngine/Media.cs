@@ -15,7 +15,7 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public float pitch = 1, volume = 1;
+		public float pitch = 1;
 		public bool loop, mute;
 		public bool isPlaying { get; private set; }
 		public void Play() { isPlaying = true; }

@@ -5,14 +5,12 @@ using System;
 
 namespace UnityEngine
 {
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+	public enum ForceMode { Force, Acceleration }
 
 	[Flags]
 	public enum RigidbodyConstraints
 	{
-		None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8,
-		FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64,
-		FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126
+		None = 0, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotation = 112
 	}
 
 	public class Rigidbody : Component
@@ -20,16 +18,12 @@ namespace UnityEngine
 		public Vector3 velocity, angularVelocity;
 		public bool isKinematic;
 		public bool useGravity = true;
-		public float mass = 1, drag, angularDrag = 0.05f, sleepAngularVelocity;
+		public float drag, angularDrag = 0.05f, sleepAngularVelocity;
 		public RigidbodyConstraints constraints;
 		Vector3 przyspieszenie;
 
-		public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
-		{
-			if (mode == ForceMode.Acceleration) przyspieszenie += force;
-			else if (mode == ForceMode.Force) przyspieszenie += force / mass;
-			else velocity += mode == ForceMode.Impulse ? force / mass : force;
-		}
+		/// <summary>Every body weighs 1, so a force and an acceleration act alike.</summary>
+		public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force) { przyspieszenie += force; }
 
 		internal void Krok(float dt)
 		{
@@ -38,8 +32,6 @@ namespace UnityEngine
 			if (isKinematic) return;
 			velocity += (useGravity ? Physics.gravity + a : a) * dt;
 			velocity *= Mathf.Clamp01(1 - drag * dt);
-			if ((constraints & RigidbodyConstraints.FreezePositionX) != 0) velocity.x = 0;
-			if ((constraints & RigidbodyConstraints.FreezePositionY) != 0) velocity.y = 0;
 			if ((constraints & RigidbodyConstraints.FreezePositionZ) != 0) velocity.z = 0;
 			transform.position += velocity * dt;
 		}
