@@ -107,13 +107,18 @@ public class Org : MonoBehaviour
 	}
 
 	public static void SoundObsl (){
-		foreach(GameObject g in new GameObject[]{Asource1, Asource2, Asource3, Asource4, AsourceB})
+		foreach(GameObject g in Efekty())
 			g.audio.mute = !Sound;
+		AsourceB.audio.mute = !Sound;
 		instance.audio.mute = !Music;
 	}
 
+	static GameObject[] Efekty (){
+		return new GameObject[]{Asource1, Asource2, Asource3, Asource4};
+	}
+
 	public static void SoundPokol (AudioClip klip){
-		GameObject g = new GameObject[]{Asource1, Asource2, Asource3, Asource4}[idZrodla];
+		GameObject g = Efekty()[idZrodla];
 		idZrodla = (idZrodla + 1) % 4;
 		g.audio.clip = klip;
 		g.audio.Play();

@@ -134,7 +134,7 @@ namespace UnityEngine
 		static void Wywolaj(MonoBehaviour mb, string nazwa)
 		{
 			MethodInfo m = Metoda(mb.GetType(), nazwa, null);
-			if (m != null && m.GetParameters().Length == 0) Wywolaj(mb, m, new object[0]);
+			if (m != null) Wywolaj(mb, m, new object[0]);
 		}
 		internal static void Wywolaj(Component k, MethodInfo m, object[] args)
 		{

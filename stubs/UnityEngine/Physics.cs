@@ -53,7 +53,6 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool enabled = true;
-		public bool isTrigger;
 		public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
 	}
 
@@ -74,7 +73,6 @@ namespace UnityEngine
 	public class Collision
 	{
 		public GameObject gameObject { get; private set; }
-		public Collider collider { get { return gameObject.collider; } }
 		public Collision(GameObject other) { gameObject = other; }
 	}
 
