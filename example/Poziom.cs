@@ -1,5 +1,5 @@
 // The host's part: the objects that the level's scene holds for Org to find by name, then the "Org"
-// object with Org and Achiv.
+// object with Org and Achiv, and the hidden tutorial-3 panel set on Org as the inspector would.
 using UnityEngine;
 
 public static class Poziom
@@ -23,12 +23,14 @@ public static class Poziom
 			kont.AddComponent<MonKont>();
 			Obiekt("Moneta", 0, kont).SetActive(false);
 		}
-		Obiekt("Boom3"); Obiekt("Skrawki"); Obiekt("Tutorial3");
+		Obiekt("Boom3"); Obiekt("Skrawki");
 		GameObject o = Obiekt("Org");
 		o.AddComponent<AudioSource>();
 		Org org = o.AddComponent<Org>();
 		o.AddComponent<Achiv>();
 		org.KamSkr = Org.kontKam.GetComponent<Kamera>();
+		org.Tut3Obj = Obiekt("Tutorial3");
+		org.Tut3Obj.SetActive(false);
 		return org;
 	}
 }

@@ -11,7 +11,7 @@ public class Org : MonoBehaviour
 	public static Vector3 SejfPoz, Boom3Poz, PozYou, pozSkr;
 	public static int TvKount, EcxNal, destrScore, hitBonusId;
 	public static bool Dopalacz, wKasynie, Music, Sound, Pauza, Reset;
-	static GameObject Boom3Obj, SkrawkiObj, Tut3Obj;
+	static GameObject Boom3Obj, SkrawkiObj;
 	static int idZrodla;
 
 	public You YouSkr;
@@ -31,7 +31,7 @@ public class Org : MonoBehaviour
 	public ObslMenu ObslMenuS;
 	public bool Wwodzie, CasClear, CasinoFast, CasinoLong;
 	public int ZdobKasyno, tut3Byl;
-	public GameObject Duszek;
+	public GameObject Duszek, Tut3Obj;
 
 	public virtual void Awake (){
 		instance = this;
@@ -47,7 +47,6 @@ public class Org : MonoBehaviour
 		MonKont3 = Znajdz("MonKont3_", 3);
 		Boom3Obj = GameObject.Find("Boom3");
 		SkrawkiObj = GameObject.Find("Skrawki");
-		Tut3Obj = GameObject.Find("Tutorial3");
 		Music = Load.LoadBool("MusicM", true);
 		Sound = Load.LoadBool("SoundS", true);
 		tut3Byl = Load.LoadInt("tut3Byl");

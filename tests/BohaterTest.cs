@@ -48,8 +48,10 @@ public class BohaterTest : Scena
 		wlacznikKulki wej; BulletSwitch wyj;
 		KasynoS k = Kasyno(out wej, out wyj);
 		k.WSrodku = true;
-		GameObject tut = GameObject.Find("Tutorial3");
+		GameObject tut = org.Tut3Obj;
+		Assert.False(tut.activeSelf);
 		Trigger(wej, y);
+		Assert.True(tut.activeSelf);
 		Assert.Equal(1, PlayerPrefs.GetInt("tut3Byl"));
 		tut.SetActive(false);
 		wej.wlaczony = false;
