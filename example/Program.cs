@@ -13,6 +13,7 @@ static class Program
 
 		GameObject hero = Poziom.Obiekt("You", 13);
 		hero.AddComponent<Rigidbody>().useGravity = false;
+		hero.AddComponent<BoxCollider>();
 		hero.AddComponent<You>();
 		org.PlayerWgrze = hero;
 

@@ -21,17 +21,42 @@ public class You : MonoBehaviour
 	public bool mOnGround;
 	public Statek statekSkr;
 	public GameObject bomba;
+	public float speed = 2;
 
 	const float skok = 4;
 	const float ruch = 1.5f;
+	float mCharacterWidth;
 
 	public virtual void Awake (){
 		Org.instance.YouSkr = this;
 	}
 
+	public virtual void Start (){
+		// As JetPuck.RecalcBounds: zero-size bounds fall back to 0.24.
+		mCharacterWidth = collider.bounds.size.x > 0 ? collider.bounds.size.x : 0.24f;
+	}
+
+	// Runs towards the facing side and publishes the position, as JetPuck.Move and JetPuck.Petla do.
+	public virtual void Update (){
+		Vector3 vel = rigidbody.velocity;
+		vel.x = mOnRight ? speed : -speed;
+		rigidbody.velocity = vel;
+		Org.PozYou = transform.position;
+	}
+
 	public virtual void FixedUpdate (){
+		NaBoki();
 		if(!mOnGround && !JestemWWodzie)
 			rigidbody.AddForce(Physics.gravity, ForceMode.Acceleration);
+	}
+
+	// A side ray of 0.6 of the width, as in JetPuck.NaBoki, turns the hero at what it runs into;
+	// layers 14, 10, 11, 21, 16 and 30 are passed through.
+	public virtual void NaBoki (){
+		RaycastHit hit = new RaycastHit();
+		if(Physics.Raycast(transform.position, mOnRight ? Vector3.right : Vector3.left, out hit, mCharacterWidth * 0.6f)
+			&& System.Array.IndexOf(new int[]{14, 10, 11, 21, 16, 30}, hit.collider.gameObject.layer) < 0)
+			mOnRight = !mOnRight;
 	}
 
 	public virtual void OnCollisionEnter (Collision c){

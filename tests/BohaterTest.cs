@@ -22,6 +22,31 @@ public class BohaterTest : Scena
 	}
 
 	[Fact]
+	public void HeroRunsToAWallTurnsRunsToTheOtherAndTurnsAgain_BodyTurnsWithIt()
+	{
+		You y = Bohater();
+		brzuchAnim b = Obiekt("Brzuch").AddComponent<brzuchAnim>();
+		b.yosS = y;
+		y.SendMessage("OnCollisionEnter", new Collision(Obiekt("Podloga", 8)));
+		Obiekt("Sciana", 0).AddComponent<BoxCollider>().transform.position = new Vector3(-3, 0, 0);
+		Obiekt("Sciana", 0).AddComponent<BoxCollider>().transform.position = new Vector3(3, 0, 0);
+		Obiekt("Bomba", 10).AddComponent<BoxCollider>().transform.position = new Vector3(1.5f, 0, 0);
+		Host.Run(0.9f);
+		Assert.False(y.mOnRight);
+		Assert.Equal(180, b.transform.localEulerAngles.y, 1);
+		Host.Run(0.2f);
+		Assert.True(y.mOnRight);
+		Assert.Equal(0, b.transform.localEulerAngles.y, 1);
+		Assert.Equal(2, y.rigidbody.velocity.x);
+		Host.Run(1.8f);
+		Assert.True(y.mOnRight);
+		Host.Run(0.2f);
+		Assert.False(y.mOnRight);
+		Assert.InRange(y.transform.position.x, 1.5f, 1.9f);
+		Assert.Equal(0, y.transform.position.y);
+	}
+
+	[Fact]
 	public void HeroBecomesTheBallInTheCasinoAndTheHeroAgainAtTheExit()
 	{
 		You y = Bohater();
@@ -242,8 +267,9 @@ public class BohaterTest : Scena
 		Assert.Equal(2, Ile<ParticleSystem>());
 		y.mOnGround = false;
 		y.JestemWWodzie = true;
+		Vector3 v = y.rigidbody.velocity;
 		Swipe(S.Down, 0, -1, 1);
-		Assert.Equal(Vector3.zero, y.rigidbody.velocity);
+		Assert.Equal(v, y.rigidbody.velocity);
 		Swipe(S.Down, 0, -1, 1);
 		Assert.Equal(-1.5f, y.rigidbody.velocity.y);
 		y.statekSkr = y.gameObject.AddComponent<Statek>();

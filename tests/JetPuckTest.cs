@@ -12,6 +12,7 @@ public class JetPuckTest : Scena
 		org.ObslMenuS.MaterialJetPuckInt = new Material();
 		GameObject p = org.Player = Host.Asset("Player");
 		p.AddComponent<Rigidbody>();
+		p.AddComponent<BoxCollider>();
 		You y = p.AddComponent<You>();
 		y.Nurek = Obiekt("Nurek", 0, p); y.KontLudekObg = Obiekt("Ludek", 0, p);
 		org.TouchObj = Obiekt("Touch");

@@ -89,7 +89,7 @@ public class PoziomTest : Scena
 	static Transform[] Dzialo<T>(float x) where T : MonoBehaviour
 	{
 		GameObject g = Obiekt("Dzialo");
-		g.transform.position = new Vector3(x, 0, 0);
+		g.transform.position = new Vector3(x, 3.5f, 0);
 		dynamic d = g.AddComponent<T>();
 		d.LaserTlow = Obiekt("Tlow", 0, g).transform;
 		d.Pusty = Obiekt("Pusty", 0, g).transform;
@@ -99,24 +99,24 @@ public class PoziomTest : Scena
 	[Fact]
 	public void LaserBarrelsTurnToTheHeroWithinTheirArcWhileVisible()
 	{
-		Org.PozYou = Vector3.zero;
-		Transform[] s = Dzialo<LaserStr>(1), l = Dzialo<LaserStrL>(1);
+		You y = Bohater(new Vector3(-1, 3.15f, 0));
+		y.speed = 0;
+		y.mOnGround = true;
+		Transform[] s = Dzialo<LaserStr>(1), l = Dzialo<LaserStrL>(-3);
 		Host.Run(0.1f);
 		Assert.Equal(Quaternion.identity, s[1].localRotation);
 		s[0].parent.SendMessage("OnBecameVisible");
 		l[0].parent.SendMessage("OnBecameVisible");
-		Host.Run(1);
-		Assert.Equal(s[1].localEulerAngles.z, s[0].localEulerAngles.z, 2);
-		Assert.InRange(s[0].localEulerAngles.z, 1, 130);
-		Assert.Equal(0, l[0].localEulerAngles.z);
-		Assert.True(l[1].localEulerAngles.z > 1);
-		Quaternion q = s[1].localRotation;
-		s[0].parent.SendMessage("OnBecameInvisible");
-		Org.PozYou = new Vector3(2, 0, 0);
-		Host.Run(1);
-		Assert.Equal(q, s[1].localRotation);
-		Assert.InRange(l[0].localEulerAngles.z, 180, 359);
-		Assert.Equal(l[1].localEulerAngles.z, l[0].localEulerAngles.z, 2);
+		Host.Run(5);
+		Assert.Equal(99.3f, s[0].localEulerAngles.z, 1);
+		Assert.Equal(260.7f, l[0].localEulerAngles.z, 1);
+		Quaternion q = l[1].localRotation;
+		l[0].parent.SendMessage("OnBecameInvisible");
+		y.transform.position = new Vector3(3, 3.15f, 0);
+		Host.Run(5);
+		Assert.Equal(q, l[1].localRotation);
+		Assert.True(s[1].localEulerAngles.z > 130);
+		Assert.InRange(s[0].localEulerAngles.z, 99.3f, 130);
 	}
 
 	[Fact]
