@@ -26,6 +26,7 @@ public class You : MonoBehaviour
 	const float skok = 4;
 	const float ruch = 1.5f;
 	float mCharacterWidth;
+	static readonly int[] przepuszczane = {14, 10, 11, 21, 16, 30};
 
 	public virtual void Awake (){
 		Org.instance.YouSkr = this;
@@ -51,11 +52,11 @@ public class You : MonoBehaviour
 	}
 
 	// A side ray of 0.6 of the width, as in JetPuck.NaBoki, turns the hero at what it runs into;
-	// layers 14, 10, 11, 21, 16 and 30 are passed through.
+	// the layers in przepuszczane are passed through.
 	public virtual void NaBoki (){
 		RaycastHit hit = new RaycastHit();
 		if(Physics.Raycast(transform.position, mOnRight ? Vector3.right : Vector3.left, out hit, mCharacterWidth * 0.6f)
-			&& System.Array.IndexOf(new int[]{14, 10, 11, 21, 16, 30}, hit.collider.gameObject.layer) < 0)
+			&& System.Array.IndexOf(przepuszczane, hit.collider.gameObject.layer) < 0)
 			mOnRight = !mOnRight;
 	}
 
