@@ -13,6 +13,7 @@ public class Cos_new : UnityEngine.MonoBehaviour
     public float iloscMonet = 1;
     public UnityEngine.Transform trans;
     public bool widzialny;
+    private int nrPetli;
     public UnityEngine.Vector3 oldVelocity;
     public UnityEngine.Vector3 NewVelocity;
     public UnityEngine.Rigidbody myRig;
@@ -201,8 +202,9 @@ public class Cos_new : UnityEngine.MonoBehaviour
     public virtual System.Collections.IEnumerator SprVeloc()
     {
         bool isTrue = true;
+        int nr = ++this.nrPetli;
         this.widzialny = true;
-        while (this.widzialny == isTrue)
+        while (this.widzialny == isTrue && nr == this.nrPetli)
         {
             if (this.gameObject.rigidbody.velocity.magnitude > 0.1f)
             {
@@ -538,7 +540,8 @@ public class Cos_new : UnityEngine.MonoBehaviour
         this.NewVelocity = UnityEngine.Vector3.zero;
     }
     /// <summary>
-    /// The check keeps a second sampling loop from starting while one is already running.
+    /// The check keeps a second sampling loop from starting while one is already running; a loop
+    /// still waiting from before the piece left the screen ends when the new one starts.
     /// </summary>
     public virtual void OnBecameVisible()
     {

@@ -27,6 +27,7 @@ public class JetPuck : MonoBehaviour
 	public float gravityMultiplier=1;
 	
 	 public bool dotyk;
+	private bool strzela;
 	 public bool zasieg;
 	
 	 public GameObject PocsikPref;
@@ -493,6 +494,7 @@ public class JetPuck : MonoBehaviour
 	}
 	 public virtual IEnumerator  Strzelaj (){
 		bool tf = true;
+		strzela = true;
 		
 		KontPlayer.animation.CrossFade("wGore" , 0.1f);
 		KontPlayer.animation.CrossFadeQueued("Leci" , 0.3f);
@@ -546,6 +548,7 @@ public class JetPuck : MonoBehaviour
 		
 		yield return new WaitForSeconds(Czesttli);
 		}
+		strzela = false;
 		
 	}
 	
@@ -596,8 +599,8 @@ public class JetPuck : MonoBehaviour
 		
 		
 		dotyk = false ;
-		// The ogien active state doubles as the "thrusting" flag, so a new Strzelaj coroutine
-		// starts only once per press.
+		// The ogien active state doubles as the "thrusting" flag; a Strzelaj loop still waiting
+		// out its interval goes on after a quick new press, so only one loop runs.
 		if(ogien.activeSelf == pf)
 		{
 			Dym.particleSystem.enableEmission = false;
@@ -615,7 +618,8 @@ public class JetPuck : MonoBehaviour
 		
 		if(ogien.activeSelf == false)
 		{
-			StartCoroutine(Strzelaj());
+			if(!strzela)
+				StartCoroutine(Strzelaj());
 			Dym.particleSystem.enableEmission = true;
 			this.ogien.SetActive(true);
 			audio.Play();

@@ -60,16 +60,15 @@ public class KasynoS : MonoBehaviour
 	public virtual void  NaWyjscie (){
 		bool tf = true;
 		
-		// With identical leading conditions the CasinoFast branch is reached only if CasClear was
-		// set elsewhere, so fast clear is never granted here.
-		if(IloscDoRozw == 0 && OrgSkr.CasClear == false && rozbitySejf == tf )
-		{	
-			OrgSkr.CasClear = true ;	
-			
-					}else
-			if(IloscDoRozw == 0 && OrgSkr.CasClear == false && rozbitySejf == tf && timeS < 6 )
+		// The fast clear is checked first, while CasClear is still unset: a fast clear is a clear too.
+		if(IloscDoRozw == 0 && OrgSkr.CasClear == false && rozbitySejf == tf && timeS < 6 )
 		{	
 			OrgSkr.CasinoFast = true ;	
+			
+					}
+			if(IloscDoRozw == 0 && OrgSkr.CasClear == false && rozbitySejf == tf )
+		{	
+			OrgSkr.CasClear = true ;	
 			
 					}
 		
@@ -101,6 +100,7 @@ public class KasynoS : MonoBehaviour
 	public virtual void  Resetowane (){
 		
 		counting = false ;
+		timeS = 0;
 		
 		WSrodku = false;// resetuje to dla pewnosci
 		Wychodze = false;

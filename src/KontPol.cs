@@ -34,22 +34,22 @@ public class KontPol : MonoBehaviour
 		
 		
 		if(EnemyS.mRight == sp)
-			if(trans.localRotation.y != 180)
+			if(trans.localEulerAngles.y != 180)
 		{	
 				rotBool = true;
 				int wec3 = 180;
-				Quaternion rot = trans.localRotation ;
+				Vector3 rot = trans.localEulerAngles ;
 				rot.y = wec3;
-				trans.localRotation = rot ;
+				trans.localEulerAngles = rot ;
 		}
 			if(!EnemyS.mRight)
-				if(trans.localRotation.y != 0)
+				if(trans.localEulerAngles.y != 0)
 		{	
 				rotBool = false;
 				int wec3 = 0;
-				Quaternion rot = trans.localRotation ;
+				Vector3 rot = trans.localEulerAngles ;
 				rot.y = wec3;
-				trans.localRotation = rot ;
+				trans.localEulerAngles = rot ;
 			
 		}
       

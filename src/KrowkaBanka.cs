@@ -10,6 +10,7 @@ public class KrowkaBanka : MonoBehaviour
 	public float iloscMonet = 1;
 	public Transform trans;
 	public bool widzialny;
+	private int nrPetli;
 	public Vector3 oldVelocity;
 	public Vector3 NewVelocity;
 	public Rigidbody myRig;
@@ -114,13 +115,14 @@ public class KrowkaBanka : MonoBehaviour
 	
 	/// <summary>
 	/// Samples velocity every half second, so NewVelocity holds the sample before the latest one,
-	/// or zero when nearly still; stops when off screen.
+	/// or zero when nearly still; stops when off screen, or when a newer loop starts.
 	/// </summary>
 	public virtual IEnumerator SprVeloc ()
 	{
 		bool a = true;
+		int nr = ++nrPetli;
 		widzialny = true;
-		while (widzialny == a)
+		while (widzialny == a && nr == nrPetli)
 		{
 			if (rigidbody.velocity.magnitude > 0.1f)
 			{

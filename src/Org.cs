@@ -16,7 +16,7 @@ public class Org : MonoBehaviour
 
 	public You YouSkr;
 	public Cos[] skrCos;
-	public int Mision2, Mision11, Mision17, Mision22, Mision27, Mision35;
+	public int Mision2, Mision11, Mision17, Mision22, Mision27, Mision28, Mision35;
 	public bombCos BombCosObjS;
 	public bool[] WybranySPlayerObj = new bool[32];
 	public GameObject PlayerWgrze;

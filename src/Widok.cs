@@ -81,8 +81,9 @@ for (int i = 0; i <= 4; i++) {
 			}
 			for (int i = 0; i <= 4; i++) {
 				if (wrogowie[i] == null) license +=1;
+				else if (target == other.gameObject.transform) target = wrogowie[i];
 			}
-			// The target is dropped only when all five slots are empty.
+			// A departed target passes to the first enemy still inside; with all five slots empty it is dropped.
 			if (license == 5) target = null;
 		}
 	}

@@ -40,9 +40,8 @@ public class bombaMetal : MonoBehaviour {
 		}
 	}
 	public void OnTriggerEnter(Collider other){
-		// This path does not check odpalony, so a trigger during the fuse starts Dostalem a second
-		// time.
-		if(other.gameObject.layer == 21)
+		// As with collisions, a trigger during the fuse does not start Dostalem a second time.
+		if(other.gameObject.layer == 21 && !odpalony)
 			StartCoroutine(Dostalem ());
 	}
 
@@ -59,9 +58,9 @@ public class bombaMetal : MonoBehaviour {
 		}
 	}
 	public void Mision28(){
-		Org.instance.Mision17++;
+		Org.instance.Mision28++;
 		
-		if(Org.instance.Mision17 >= 8){
+		if(Org.instance.Mision28 >= 8){
 			Achiv.instance.MisjeDoOsiag[28] = true;
 			Save.SaveBoolArray("MisjeDoOsiag", Achiv.instance.MisjeDoOsiag);
 		}

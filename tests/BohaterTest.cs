@@ -107,7 +107,11 @@ public class BohaterTest : Scena
 		k.rozbitySejf = true;
 		k.timeS = 31;
 		Trigger(wyj, y);
-		Assert.True(org.CasClear && org.CasinoLong && y.GetComponent<kulka>().enabled);
+		Assert.True(org.CasClear && org.CasinoLong && !org.CasinoFast && y.GetComponent<kulka>().enabled);
+		org.CasClear = false;
+		k.timeS = 5;
+		Trigger(wyj, y);
+		Assert.True(org.CasClear && org.CasinoFast);
 	}
 
 	[Fact]

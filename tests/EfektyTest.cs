@@ -128,17 +128,20 @@ public class EfektyTest : Scena
 	}
 
 	[Fact]
-	public void Layer21LightsMetalBombAtOnceMissions17And28ShareCounter()
+	public void Layer21LightsMetalBombOnceMissions17And28CountApart()
 	{
 		Achiv.instance.WylosowaneMis = new[] { 17, 28 };
-		org.Mision17 = 5;
+		org.Mision17 = 4;
+		org.Mision28 = 7;
 		bombaMetal m = Obiekt("Bomba").AddComponent<bombaMetal>();
 		m.Dym = Obiekt("Dym");
-		Trigger(m, Cialo("Kula", 21));
+		Collider kula = Cialo("Kula", 21);
+		Trigger(m, kula);
+		Trigger(m, kula);
 		m.SendMessage("OnCollisionEnter", new Collision(Obiekt("P")));
 		Assert.Equal(5, m.liczbKoliz);
-		Assert.Equal(7, org.Mision17);
-		Assert.True(Achiv.instance.MisjeDoOsiag[17] && !Achiv.instance.MisjeDoOsiag[28]);
+		Assert.True(org.Mision17 == 5 && org.Mision28 == 8);
+		Assert.True(!Achiv.instance.MisjeDoOsiag[17] && Achiv.instance.MisjeDoOsiag[28]);
 	}
 
 	[Fact]

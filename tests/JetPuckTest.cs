@@ -68,6 +68,10 @@ public class JetPuckTest : Scena
 		j.rigidbody.velocity = Vector3.zero;
 		EasyTouch.Send("On_Swipe", new Gesture { swipe = EasyTouch.SwipeType.Right });
 		Assert.True(j.lewo);
+		float paliwo = j.Fuel;
+		EasyTouch.Send("On_TouchUp", new Gesture()); // let go and pressed again within the shot interval: one loop goes on
+		EasyTouch.Send("On_Swipe", new Gesture());
+		Assert.Equal(paliwo, j.Fuel);
 		Host.Run(0.5f); // the sixth shot
 		Assert.Equal(5, Object.FindObjectsOfType(typeof(PociskJuetPuck)).Length);
 		Assert.Equal(0, j.PociskId);

@@ -131,7 +131,7 @@ public class PoziomTest : Scena
 		e.mRight = e.bije = true;
 		Host.Frame();
 		Assert.True(a.IsPlaying("PolHit"));
-		Assert.True(k.transform.localRotation.y > 0.99f); // raw y = 180, normalised: a half turn
+		Assert.True(k.transform.localRotation.y > 0.99f); // a half turn about y
 		Host.Run(0.9f);
 		Assert.True(a.IsPlaying("PolHit"));
 		Host.Run(0.2f);
@@ -209,7 +209,7 @@ public class PoziomTest : Scena
 	}
 
 	[Fact]
-	public void GunAimsAtTheNearestEnemyUntilAllHaveLeft()
+	public void GunAimsAtTheNearestEnemyThenAtOneStillInside()
 	{
 		Widok w = Obiekt("Widok").AddComponent<Widok>();
 		w.wrogowie = new Transform[5];
@@ -223,7 +223,7 @@ public class PoziomTest : Scena
 		Host.Frame();
 		Assert.Equal(1, (w.GunHolder.rotation * Vector3.forward).x, 3);
 		w.SendMessage("OnTriggerExit", blisko);
-		Assert.Same(blisko.transform, w.target);
+		Assert.Same(daleko.transform, w.target);
 		w.SendMessage("OnTriggerExit", daleko);
 		Assert.Null(w.target);
 	}
