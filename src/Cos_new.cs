@@ -171,7 +171,6 @@ public class Cos_new : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual System.Collections.IEnumerator LiczbaKolLiczbaWytrz()
     {
-        bool isTrue = true;
         if (this.liczbaKolizji > this.liczbaKolWytrzym)
         {
             this.Dostalem();
@@ -182,7 +181,7 @@ public class Cos_new : UnityEngine.MonoBehaviour
         {
             // Reaching zero does not end the loop; it continues until visibility or the hit count
             // changes, then the fuse resets to 1 below.
-            while (this.widzialny == isTrue && (this.ifTv == isTrue && this.liczbaKolizji + 1 == this.liczbaKolWytrzym))
+            while (this.widzialny && (this.ifTv && this.liczbaKolizji + 1 == this.liczbaKolWytrzym))
             {
                 // At 0.5 per second, the fuse drops from 1 to 0 in about two seconds.
                 this.tvZapalnik -= 0.5f * UnityEngine.Time.deltaTime;
@@ -201,10 +200,9 @@ public class Cos_new : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual System.Collections.IEnumerator SprVeloc()
     {
-        bool isTrue = true;
         int nr = ++this.nrPetli;
         this.widzialny = true;
-        while (this.widzialny == isTrue && nr == this.nrPetli)
+        while (this.widzialny && nr == this.nrPetli)
         {
             if (this.gameObject.rigidbody.velocity.magnitude > 0.1f)
             {
@@ -242,7 +240,6 @@ public class Cos_new : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual System.Collections.IEnumerator OnCollisionEnter(UnityEngine.Collision other)
     {
-        bool isTrue = true;
         if (other.gameObject.layer == 17 && this.NewVelocity != UnityEngine.Vector3.zero || other.gameObject.layer == 8 && this.NewVelocity != UnityEngine.Vector3.zero || other.gameObject.rigidbody != null && other.gameObject.layer == 19)
         {
             this.PrzeliImpact(UnityEngine.Vector3.zero);
@@ -251,7 +248,7 @@ public class Cos_new : UnityEngine.MonoBehaviour
             if (!(this.imapktSila > this.WytrzymImpetu) && !this.BoomObject.activeSelf && this.ilosRozwImpetu > 0)
             {
                 this.ilosRozwImpetu--;
-                if (this.rigidbody.useGravity == isTrue)
+                if (this.rigidbody.useGravity)
                 {
                     this.BoomObject.SetActive(true);
                 }
@@ -277,7 +274,7 @@ public class Cos_new : UnityEngine.MonoBehaviour
                     {
                         this.Sprite.color = new UnityEngine.Color(this.Sprite.color.r - 0.1f, this.Sprite.color.g - 0.1f, this.Sprite.color.b - 0.1f, 1);
                     }
-                    if (this.SilaWytrzymImpaktu >= 5 && this.rigidbody.useGravity == isTrue)
+                    if (this.SilaWytrzymImpaktu >= 5 && this.rigidbody.useGravity)
                     {
                         this.BoomObject.SetActive(true);
                         yield return new UnityEngine.WaitForSeconds(0.05f);
@@ -293,7 +290,6 @@ public class Cos_new : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void OnTriggerEnter(UnityEngine.Collider other)
     {
-        bool isTrue = true;
         if (other.gameObject.layer == 10)
         {
             this.liczbaKolWytrzym -= 1;
@@ -302,11 +298,11 @@ public class Cos_new : UnityEngine.MonoBehaviour
             {
                 this.Sprite.color = new UnityEngine.Color(this.Sprite.color.r - 0.1f, this.Sprite.color.g - 0.1f, this.Sprite.color.b - 0.1f, 1);
             }
-            if (this.rigidbody.useGravity == isTrue)
+            if (this.rigidbody.useGravity)
             {
                 this.BoomObject.SetActive(true);
             }
-            if (this.NieRozwPodlogi == isTrue)
+            if (this.NieRozwPodlogi)
             {
                 this.BoomObject.SetActive(false);
                 Org.instance.YouSkr.BedzieBoom = false;
@@ -359,8 +355,7 @@ public class Cos_new : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void Dostalem()
     {
-        bool isTrue = true;
-        if (this.szafa == isTrue)
+        if (this.szafa)
         {
             bool mission35Done = false;
             int i = 0;
@@ -383,7 +378,7 @@ public class Cos_new : UnityEngine.MonoBehaviour
         }
         else
         {
-            if (this.ifTvKill == isTrue)
+            if (this.ifTvKill)
             {
                 UnityEngine.Object.Instantiate(this.PartTvKill, this.trans.position, this.trans.rotation);
             }
@@ -428,7 +423,7 @@ public class Cos_new : UnityEngine.MonoBehaviour
                 }
             }
         }
-        if (this.ifTv == isTrue)
+        if (this.ifTv)
         {
             Org.TvKount++;
             Org.instance.Mision22 = Org.instance.Mision22 + 1;
@@ -452,13 +447,13 @@ public class Cos_new : UnityEngine.MonoBehaviour
             Org.Boom3Poz = this.trans.position;
             Org.Boom3();
         }
-        if (this.ifGaz == isTrue)
+        if (this.ifGaz)
         {
             Org.Boom3size = 2;
             Org.Boom3Poz = this.trans.position;
             Org.Boom3();
         }
-        if (this.ifLodowka == isTrue)
+        if (this.ifLodowka)
         {
             UnityEngine.Object.Instantiate(this.boomLod, this.trans.position, this.trans.rotation);
         }
@@ -489,7 +484,7 @@ public class Cos_new : UnityEngine.MonoBehaviour
                 }
             }
         }
-        if (this.ifPralka == isTrue)
+        if (this.ifPralka)
         {
             UnityEngine.Object.Instantiate(this.Czastka1, this.trans.position, this.trans.rotation);
             UnityEngine.Object.Instantiate(this.Czastka2, this.trans.position, this.trans.rotation);
@@ -519,8 +514,7 @@ public class Cos_new : UnityEngine.MonoBehaviour
     }
     public virtual void Mision35()
     {
-        bool isTrue = true;
-        if (Org.instance.WybranySPlayerObj[6] == isTrue)
+        if (Org.instance.WybranySPlayerObj[6])
         {
             Org.instance.Mision35 = Org.instance.Mision35 + 1;
             if (Org.instance.Mision35 >= 10)

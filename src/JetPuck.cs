@@ -206,11 +206,10 @@ public class JetPuck : MonoBehaviour
 	
 	
 	public virtual IEnumerator  Petla (){
-		bool tf = true;
 		wlaczony = true ;
 		
 		// Publishes the position every frame until SpamujYou clears wlaczony.
-		while(wlaczony == tf)
+		while(wlaczony)
 		{
 			Org.PozYou =	trans.position;
 			yield return null;
@@ -228,11 +227,10 @@ public class JetPuck : MonoBehaviour
 	}
 	
 	public virtual void  Move (){
-		bool ef = true;
 		
 		// Note the sign: running "right" (prawo) moves towards negative x, matching the 180 degree
 		// model turn.
-		if(lewo == false && prawo == ef) // bieg normalny w prawo
+		if(lewo == false && prawo) // bieg normalny w prawo
 		{
 			float Xp = -speed;
 			Vector3 vel = rigidbody.velocity;
@@ -242,7 +240,7 @@ public class JetPuck : MonoBehaviour
 		}
 		
 		
-		if( lewo == ef && prawo == false ) // bieg w lewo
+		if( lewo && prawo == false ) // bieg w lewo
 		{
 			float Xp = speed;
 			Vector3 vel = rigidbody.velocity;
@@ -335,7 +333,6 @@ public class JetPuck : MonoBehaviour
 		
 	}
 	 public virtual void  UpdateGroundInfo (){
-		 bool tf = true;
 		// While not touching, two short foot rays decide mOnGround; while touching, only the
 		// height above ground is measured for the thrust logic.
 		if(dotyk == false)
@@ -367,7 +364,7 @@ public class JetPuck : MonoBehaviour
 			stopa2Kol = false;
 		
 		
-		if(stopa1Kol == tf || stopa2Kol == tf)
+		if(stopa1Kol || stopa2Kol)
 		{
 			mOnGround = true;
 			KontPlayer.animation.CrossFade("JetRun" , 0.1f);
@@ -415,14 +412,13 @@ public class JetPuck : MonoBehaviour
 	
 	
 	 public virtual void  ApplyGravity (){
-		bool tf = true;
 		
 		if(mOnGround == false && dotyk == false)
 		{
 			rigidbody.AddForce(Physics.gravity * gravityMultiplier,ForceMode.Acceleration );
 			
 		}else
-			if(mOnGround == tf)
+			if(mOnGround)
 		{
 			
 			// Setting velocity on a kinematic body has no effect, so vertical speed is zeroed only
@@ -441,7 +437,7 @@ public class JetPuck : MonoBehaviour
 		
 		
 		
-		if(dotyk == tf)
+		if(dotyk)
 		{
 			
 			
@@ -464,7 +460,7 @@ public class JetPuck : MonoBehaviour
 			
 			
 			
-			if(dotyk == tf)
+			if(dotyk)
 				if( Org.instance.podlogaY+1.2f < trans.position.y )
 			{
 				float dwa = rigidbody.velocity.y * 0.95f ;
@@ -479,7 +475,7 @@ public class JetPuck : MonoBehaviour
 			
 			
 			// Reached only at exactly podlogaY+1.2, since both branches above return.
-			if(dotyk == tf && zasieg == false)
+			if(dotyk && zasieg == false)
 			{
 				
 				
@@ -493,13 +489,12 @@ public class JetPuck : MonoBehaviour
 		
 	}
 	 public virtual IEnumerator  Strzelaj (){
-		bool tf = true;
 		strzela = true;
 		
 		KontPlayer.animation.CrossFade("wGore" , 0.1f);
 		KontPlayer.animation.CrossFadeQueued("Leci" , 0.3f);
 		
-		while(dotyk == tf)
+		while(dotyk)
 		{
 			
 			// First five shots instantiate the pool; after that the same five objects are reused
@@ -515,7 +510,7 @@ public class JetPuck : MonoBehaviour
 				
 				
 			}else
-				if(naladowany == tf)
+				if(naladowany)
 			{
 				
 					// Index wraps 4 -> 0, so it stays inside the five-slot arrays.
@@ -595,13 +590,12 @@ public class JetPuck : MonoBehaviour
 	
 	
 	public virtual void  DotykFalse (){
-		bool pf = true;
 		
 		
 		dotyk = false ;
 		// The ogien active state doubles as the "thrusting" flag; a Strzelaj loop still waiting
 		// out its interval goes on after a quick new press, so only one loop runs.
-		if(ogien.activeSelf == pf)
+		if(ogien.activeSelf)
 		{
 			Dym.particleSystem.enableEmission = false;
 			this.ogien.SetActive(false);
@@ -682,11 +676,10 @@ public class JetPuck : MonoBehaviour
 	
 	
 	 public virtual void  OnTriggerEnter ( Collider other   ){
-		bool tf= true;
 		
 		
 		// Touching a "Wo" object ends the jetpack early; wlaczony prevents running this twice.
-		if(other.gameObject.tag == "Wo" && wlaczony == tf)
+		if(other.gameObject.tag == "Wo" && wlaczony)
 		{
 			SpamujYou();
 		}

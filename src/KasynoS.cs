@@ -58,15 +58,14 @@ public class KasynoS : MonoBehaviour
 	}
 	
 	public virtual void  NaWyjscie (){
-		bool tf = true;
 		
 		// The fast clear is checked first, while CasClear is still unset: a fast clear is a clear too.
-		if(IloscDoRozw == 0 && OrgSkr.CasClear == false && rozbitySejf == tf && timeS < 6 )
+		if(IloscDoRozw == 0 && OrgSkr.CasClear == false && rozbitySejf && timeS < 6 )
 		{	
 			OrgSkr.CasinoFast = true ;	
 			
 					}
-			if(IloscDoRozw == 0 && OrgSkr.CasClear == false && rozbitySejf == tf )
+			if(IloscDoRozw == 0 && OrgSkr.CasClear == false && rozbitySejf )
 		{	
 			OrgSkr.CasClear = true ;	
 			
@@ -82,11 +81,10 @@ public class KasynoS : MonoBehaviour
 	}
 	
 	public virtual IEnumerator  CzasLicze (){
-		bool tf = true;
 		
 		// Adds at most one second per call; the counting flag blocks overlapping calls until the
 		// wait ends.
-		if(WSrodku == tf &&  counting == false )
+		if(WSrodku &&  counting == false )
 		{
 			timeS++;
 			counting = true;

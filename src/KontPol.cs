@@ -30,10 +30,9 @@ public class KontPol : MonoBehaviour
 	
 	
  public virtual IEnumerator  Move (){ 
-		bool sp = true;
 		
 		
-		if(EnemyS.mRight == sp)
+		if(EnemyS.mRight)
 			if(trans.localEulerAngles.y != 180)
 		{	
 				rotBool = true;
@@ -64,12 +63,12 @@ public class KontPol : MonoBehaviour
 			animKoniec = false ;
 			
 			
-		}else if(EnemyS.uciekl == sp && animKoniec == false)
+		}else if(EnemyS.uciekl && animKoniec == false)
 		{
 			animKoniec = true;
 			
 			Anim.Play("PolStop");
-		}else if(EnemyS.bije == sp && animKoniec == false)
+		}else if(EnemyS.bije && animKoniec == false)
 		{
 			// Hit plays once, then walking is queued and bije is cleared after one second.
 			animKoniec = true;

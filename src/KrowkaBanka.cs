@@ -93,7 +93,6 @@ public class KrowkaBanka : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator LiczbaKolLiczbaWytrz ()
 	{
-		bool a = true;
 		if (liczbaKolizji > liczbaKolWytrzym)
 		{
 			Dostalem();
@@ -101,7 +100,7 @@ public class KrowkaBanka : MonoBehaviour
 		}
 		if (!petlaRozp)
 		{
-			while (widzialny == a && (ifTv == a && liczbaKolizji + 1 == liczbaKolWytrzym))
+			while (widzialny && (ifTv && liczbaKolizji + 1 == liczbaKolWytrzym))
 			{
 				tvZapalnik -= 0.5f * Time.deltaTime;
 				petlaRozp = true;
@@ -119,10 +118,9 @@ public class KrowkaBanka : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator SprVeloc ()
 	{
-		bool a = true;
 		int nr = ++nrPetli;
 		widzialny = true;
-		while (widzialny == a && nr == nrPetli)
+		while (widzialny && nr == nrPetli)
 		{
 			if (rigidbody.velocity.magnitude > 0.1f)
 			{
@@ -187,7 +185,6 @@ public class KrowkaBanka : MonoBehaviour
 	
 	public virtual void  OnTriggerEnter ( Collider other  )
 	{
-		bool l = true;
 		if (other.gameObject.layer == 10)
 		{
 			// A layer 10 trigger lowers the hit allowance instead of adding a hit, then disables
@@ -196,7 +193,7 @@ public class KrowkaBanka : MonoBehaviour
 			StartCoroutine_Auto(LiczbaKolLiczbaWytrz());
 			Sprite.color = new Color(Sprite.color.r - 0.2f, Sprite.color.g - 0.2f, Sprite.color.b - 0.2f, 1);
 			HitFlash.SetActive(true);
-			if (NieRozwPodlogi == l)
+			if (NieRozwPodlogi)
 			{
 				HitFlash.SetActive(false);
 				Org.instance.YouSkr.BedzieBoom = false;
@@ -242,7 +239,6 @@ public class KrowkaBanka : MonoBehaviour
 	/// </summary>
 	public virtual void  Dostalem ()
 	{
-		bool c = true;
 		liczbaKolizji = 0;
 		HitFlash.SetActive(false);
 		if (!ifTvKill)
@@ -251,7 +247,7 @@ public class KrowkaBanka : MonoBehaviour
 		}
 		else
 		{
-			if (ifTvKill == c)
+			if (ifTvKill)
 			{
 				Instantiate(PartTvKill, trans.position, trans.rotation);
 			}
@@ -285,7 +281,7 @@ public class KrowkaBanka : MonoBehaviour
 				}
 			}
 		}
-		if (ifTv == c)
+		if (ifTv)
 		{
 			Org.TvKount++;
 			Org.BombCosObj.SetActive(false);
@@ -297,13 +293,13 @@ public class KrowkaBanka : MonoBehaviour
 			Org.Boom3Poz = trans.position;
 			Org.Boom3();
 		}
-		if (ifGaz == c)
+		if (ifGaz)
 		{
 			Org.Boom3size = 2;
 			Org.Boom3Poz = trans.position;
 			Org.Boom3();
 		}
-		if (ifLodowka == c)
+		if (ifLodowka)
 		{
 			Instantiate(boomLod, trans.position, trans.rotation);
 		}
@@ -335,7 +331,7 @@ public class KrowkaBanka : MonoBehaviour
 				}
 			}
 		}
-		if (ifPralka == c)
+		if (ifPralka)
 		{
 			Instantiate(Czastka1, trans.position, trans.rotation);
 			Instantiate(Czastka2, trans.position, trans.rotation);

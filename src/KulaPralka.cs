@@ -27,7 +27,6 @@ public class KulaPralka : MonoBehaviour
 	
 	public virtual void  Move ()
 	{
-		bool z = true;
 		// skala1 runs from 0 to 1 over 1/life seconds, shrinking trail time and slowing speed to a
 		// quarter.
 		skala1 += life * Time.deltaTime;
@@ -35,7 +34,7 @@ public class KulaPralka : MonoBehaviour
 		float a;
 		a = Mathf.Lerp(speedPocz, speedPocz / 4, skala1);
 		wychylenie2 = Mathf.Lerp(0, wychylenie, skala1);
-		if (directionR == z)
+		if (directionR)
 			trans.Translate(a * Time.deltaTime, 0, 0);
 		else if (!directionR)
 			trans.Translate(-a * Time.deltaTime, 0, 0);
@@ -43,7 +42,7 @@ public class KulaPralka : MonoBehaviour
 		// is added to y every frame, so the swing accumulates.
 		if (!(skala2 >= wychylenie2) && !blok)
 			skala2 += life * 2 * Time.deltaTime;
-		if (!(skala2 <= -wychylenie2) && blok == z)
+		if (!(skala2 <= -wychylenie2) && blok)
 			skala2 -= life * 2 * Time.deltaTime;
 		if (skala2 >= wychylenie2)
 			blok = true;

@@ -21,11 +21,10 @@ public class LaserPion : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator BlinkCycle ()
 	{
-		bool a = true;
 		yield return new WaitForSeconds(sped);
 		if (!zolty.activeSelf)
 			zolty.SetActive(true);
-		else if (zolty.activeSelf == a)
+		else if (zolty.activeSelf)
 			zolty.SetActive(false);
 		ContinueBlink();
 	}

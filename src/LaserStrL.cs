@@ -15,8 +15,7 @@ public class LaserStrL : MonoBehaviour
 	
 	public virtual void  Update ()
 	{
-		bool a = true;
-		if (widzialny == a)
+		if (widzialny)
 		{
 			Move();
 		}

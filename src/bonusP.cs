@@ -29,8 +29,7 @@ public class bonusP : MonoBehaviour {
 	/// Runs after Update so the popup is placed using this frame's camera positions.
 	/// </summary>
 	public void LateUpdate (){
-		bool pr = true;
-		if(obliczaj == pr){
+		if(obliczaj){
 			// World point to viewport, then viewport to a GUI world point; the popup's own z is
 			// kept.
 			Vector3 screenpos = worldCamera.WorldToViewportPoint( TargetS ) ;

@@ -25,10 +25,8 @@ public class brzuchAnim : MonoBehaviour {
 	/// only when the jump state changes.
 	/// </summary>
 	public void Move(){
-		bool id = true;
-		bool nid = false;
 
-		if(yosS.mOnRight == id){
+		if(yosS.mOnRight){
 			int rozmm = 0;
 			Quaternion rozna = trans.localRotation;
 			// Only the y of the quaternion is written, with the raw values 0 and 180.
@@ -43,14 +41,14 @@ public class brzuchAnim : MonoBehaviour {
 
 		// wLocie holds the last state, so the animations start once per change and are not
 		// restarted every frame.
-		if(yosS.JumpWlocie == id && wLocie == nid){
+		if(yosS.JumpWlocie && !wLocie){
 			wLocie = true;
 			AnimBrzuch.Play("brzuchSkok");
 			AnimBrzuch.PlayQueued("brzuchSkok2");
 			AnimNogi.Play("NigiSkok1");
 			AnimNogi.PlayQueued("NigiSkok2");
 		}
-		else if(yosS.JumpWlocie == nid && wLocie == id){
+		else if(!yosS.JumpWlocie && wLocie){
 			wLocie = false;
 			AnimBrzuch.Play("brzuchWalk1");
 			AnimNogi.Play("nogiWalk1");

@@ -13,8 +13,7 @@ public class btn1 : MonoBehaviour {
 	/// Greys the sprite while it is held down.
 	/// </summary>
 	public void OnPress(bool isPressed){
-		bool pr = true;
-		if(isPressed == pr){
+		if(isPressed){
 			spr.color = Color.gray;
 		}else{
 			spr.color = Color.white;

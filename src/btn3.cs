@@ -13,8 +13,7 @@ public class btn3 : MonoBehaviour {
 	/// Fire stays true only while the button is held.
 	/// </summary>
 	public void OnPress(bool isPressed){
-		bool pr = true;
-		if(isPressed == pr){
+		if(isPressed){
 			spr.color = Color.black;
 			Organizer.Fire = true;
 		}else{

@@ -14,8 +14,7 @@ public class btn4 : MonoBehaviour {
 	/// Jump stays true only while the button is held.
 	/// </summary>
 	public void OnPress(bool isPressed){
-		bool pr = true;
-		if(isPressed == pr){
+		if(isPressed){
 			spr.color = Color.black;
 			Organizer.Jump = true;
 		}else{

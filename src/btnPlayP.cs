@@ -22,11 +22,10 @@ public class btnPlayP : MonoBehaviour {
 	/// them when the slide is done.
 	/// </summary>
 	public IEnumerator OnClick () {
-		bool pr = true;
 		if(Org.instance.YouSkr != null && Org.instance.PlayerWgrze != null){
 			// Velocity is restored only if the player is under gravity and not kinematic, using
 			// the speed saved by the pause button.
-			if(Org.instance.PlayerWgrze.rigidbody.useGravity == pr && Org.instance.PlayerWgrze.rigidbody.isKinematic == !pr)
+			if(Org.instance.PlayerWgrze.rigidbody.useGravity && !Org.instance.PlayerWgrze.rigidbody.isKinematic)
 				Org.instance.PlayerWgrze.rigidbody.velocity = ((btnpauza)PauzaBtn.GetComponent(typeof(btnpauza))).predkosc;
 		}
 

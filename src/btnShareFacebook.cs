@@ -18,10 +18,9 @@ public class btnShareFacebook : MonoBehaviour {
 	/// Shows one of two labels depending on the saved FZszerowany flag.
 	/// </summary>
 	public void Start () {
-		bool pr = true;
 		FZszerowany = Load.LoadBool("FZszerowany");
 
-		if(FZszerowany == pr){
+		if(FZszerowany){
 			napisZszeruj.SetActive(false);
 			napisNorm.SetActive(true);
 		}else{

@@ -84,7 +84,6 @@ public class wlacznikKulki : MonoBehaviour
 	
 	public void ZaminiajPlayera()
 	{
-		const bool atk = true;
 		
 		wlaczony = true;
 		
@@ -101,7 +100,7 @@ public class wlacznikKulki : MonoBehaviour
 		{
 			// Leaving boost mode: physics is handed back and bylDop records it so the sideways
 			// push below is skipped.
-			if(PalyerS.dopalacz == atk)
+			if(PalyerS.dopalacz)
 			{
 
 				
@@ -140,7 +139,7 @@ public class wlacznikKulki : MonoBehaviour
 			iTween.MoveTo(PalyerS.KamHolder0, iTween.Hash("y", 1.5f, "islocal", true , "time", 2 , "easetype", "easeInOutCubic"));	
 			
 			// Without a boost the ball is pushed 4 units per second toward the facing side.
-			if(PalyerS.mOnRight == atk && !bylDop)
+			if(PalyerS.mOnRight && !bylDop)
 			{
 				const int u = 4;							
 				float t;
@@ -156,7 +155,7 @@ public class wlacznikKulki : MonoBehaviour
 				v.x = t = u;				
 				Player.rigidbody.velocity = v;				
 			}
-			else if(bylDop == atk)
+			else if(bylDop)
 			{
 				const int u = 0;										
 				float t;

@@ -7,9 +7,8 @@ public class youtubeKont : MonoBehaviour
 	
 	public void Start ()
 	{
-		const bool atk = true;
 		// Hides the object at start once the store reports the video link was clicked.
-		if(storeS.kliknietyYoutube == atk && gameObject.activeSelf == atk)
+		if(storeS.kliknietyYoutube && gameObject.activeSelf)
 			gameObject.SetActive(false);
 	}//Start
 	
