@@ -57,7 +57,7 @@ public class BulletSwitch : MonoBehaviour {
 		if (PalyerS.WrakiecieJest == false) {
 			kulaS = (kulka)Player.GetComponent(typeof(kulka));
 			kulaS.enabled = false;
-			Player.GetComponent<BoxCollider>().GetComponent<BoxCollider>().enabled = true;
+			Player.GetComponent<BoxCollider>().enabled = true;
 			
 			PalyerS.KulkaObj.SetActive(false);
 			Org.wKasynie = false;

@@ -378,10 +378,7 @@ public class Cos_new : UnityEngine.MonoBehaviour
         }
         else
         {
-            if (this.ifTvKill)
-            {
-                UnityEngine.Object.Instantiate(this.PartTvKill, this.trans.position, this.trans.rotation);
-            }
+            UnityEngine.Object.Instantiate(this.PartTvKill, this.trans.position, this.trans.rotation);
         }
         // Single coins rotate through the five MonKont1 slots (indices 0-4). The index advances
         // before use, so 4 wraps to 0.

@@ -460,8 +460,7 @@ public class JetPuck : MonoBehaviour
 			
 			
 			
-			if(dotyk)
-				if( Org.instance.podlogaY+1.2f < trans.position.y )
+			if( Org.instance.podlogaY+1.2f < trans.position.y )
 			{
 				float dwa = rigidbody.velocity.y * 0.95f ;
 				Vector3 vel = rigidbody.velocity;
@@ -475,7 +474,7 @@ public class JetPuck : MonoBehaviour
 			
 			
 			// Reached only at exactly podlogaY+1.2, since both branches above return.
-			if(dotyk && zasieg == false)
+			if(zasieg == false)
 			{
 				
 				

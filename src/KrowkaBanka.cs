@@ -247,10 +247,7 @@ public class KrowkaBanka : MonoBehaviour
 		}
 		else
 		{
-			if (ifTvKill)
-			{
-				Instantiate(PartTvKill, trans.position, trans.rotation);
-			}
+			Instantiate(PartTvKill, trans.position, trans.rotation);
 		}
 		// One-coin pickups rotate through pool slots 0 to 4, advancing before use.
 		if (iloscMonet == 1)

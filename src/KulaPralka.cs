@@ -36,7 +36,7 @@ public class KulaPralka : MonoBehaviour
 		wychylenie2 = Mathf.Lerp(0, wychylenie, skala1);
 		if (directionR)
 			trans.Translate(a * Time.deltaTime, 0, 0);
-		else if (!directionR)
+		else
 			trans.Translate(-a * Time.deltaTime, 0, 0);
 		// skala2 swings between plus and minus wychylenie2, flipping direction at each limit; it
 		// is added to y every frame, so the swing accumulates.

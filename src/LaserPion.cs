@@ -24,7 +24,7 @@ public class LaserPion : MonoBehaviour
 		yield return new WaitForSeconds(sped);
 		if (!zolty.activeSelf)
 			zolty.SetActive(true);
-		else if (zolty.activeSelf)
+		else
 			zolty.SetActive(false);
 		ContinueBlink();
 	}

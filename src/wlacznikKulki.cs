@@ -40,7 +40,7 @@ public class wlacznikKulki : MonoBehaviour
 	{
 		// Fires only for layer 13 and only while the switch is not yet on, so a second entry does
 		// nothing until wlaczony is cleared elsewhere.
-		if(other.gameObject.layer == 13 && !wlaczony || other.gameObject.layer == 13 && !wlaczony)
+		if(other.gameObject.layer == 13 && !wlaczony)
 		{							
 			if(Org.instance.YouSkr != null)	
 			{
