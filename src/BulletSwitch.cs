@@ -69,11 +69,9 @@ public class BulletSwitch : MonoBehaviour {
 			Player.rigidbody.angularDrag = 0.05f;
 			Player.rigidbody.drag = 0;
 			
-			int a;
-			Vector3 nowyY = Player.transform.localEulerAngles;
-			a = 0;
-			nowyY.z = a;
-			Player.transform.localEulerAngles = nowyY;
+			Vector3 katy = Player.transform.localEulerAngles;
+			katy.z = 0;
+			Player.transform.localEulerAngles = katy;
 			
 			
 			

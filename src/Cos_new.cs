@@ -226,13 +226,7 @@ public class Cos_new : UnityEngine.MonoBehaviour
         diffX *= UnityEngine.Mathf.Sign(diffX);
         float diffY = this.NewVelocity.y - contactNewVelocity.y;
         diffY *= UnityEngine.Mathf.Sign(diffY);
-        float sum = diffX + diffY;
-        // Multiplying by 1 and taking the sign again changes nothing, because the sum of two
-        // absolute values is never negative.
-        float scaled = sum * 1;
-        scaled *= UnityEngine.Mathf.Sign(scaled);
-        float impact = scaled - this.SilaWytrzymImpaktu;
-        this.imapktSila = impact;
+        this.imapktSila = diffX + diffY - this.SilaWytrzymImpaktu;
     }
     /// <summary>
     /// Runs as a coroutine, so each hit can pulse BoomObject on for 0.05 s. Layers 17 and 8 count

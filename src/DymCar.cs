@@ -12,13 +12,9 @@ public class DymCar : UnityEngine.MonoBehaviour
     }
     public virtual void Update()
     {
-        float targetX = this.car.position.x - 1;
         UnityEngine.Vector3 position = this.trans.position;
-        position.x = targetX;
-        this.trans.position = position;
-        float targetY = this.car.position.y;
-        position = this.trans.position;
-        position.y = targetY;
+        position.x = this.car.position.x - 1;
+        position.y = this.car.position.y;
         this.trans.position = position;
     }
 }

@@ -173,9 +173,8 @@ public class JetPuck : MonoBehaviour
 			}else{
 				if(Xp > 2)
 				{
-					float Xl = 1.6f ;
 					Vector3 Posn = trans.position;
-					Posn.x = Xl;
+					Posn.x = 1.6f;
 					trans.position = Posn;
 					ObrocWprawo();
 				}
@@ -192,9 +191,8 @@ public class JetPuck : MonoBehaviour
 			}else{
 				if(Xp < -2.2F)
 				{
-					float Xl = -1.8f ;
 					Vector3 Posn = trans.position;
-					Posn.x = Xl;
+					Posn.x = -1.8f;
 					trans.position = Posn;
 					ObrocWlewo();
 				}
@@ -232,9 +230,8 @@ public class JetPuck : MonoBehaviour
 		// model turn.
 		if(lewo == false && prawo) // bieg normalny w prawo
 		{
-			float Xp = -speed;
 			Vector3 vel = rigidbody.velocity;
-			vel.x = Xp;
+			vel.x = -speed;
 			rigidbody.velocity = vel;
 			
 		}
@@ -242,9 +239,8 @@ public class JetPuck : MonoBehaviour
 		
 		if( lewo && prawo == false ) // bieg w lewo
 		{
-			float Xp = speed;
 			Vector3 vel = rigidbody.velocity;
-			vel.x = Xp;
+			vel.x = speed;
 			rigidbody.velocity = vel;
 			
 		}
@@ -258,10 +254,9 @@ public class JetPuck : MonoBehaviour
 		prawo = true ;
 		lewo = false ;
 
-		int wec3 = 180 ;
 		Quaternion rot = KontPlayTr.localRotation;
 		Vector3 euler = rot.eulerAngles;
-		euler.y = wec3;
+		euler.y = 180;
 		rot.eulerAngles = euler;	
 		KontPlayTr.localRotation = rot;
 		
@@ -274,10 +269,9 @@ public class JetPuck : MonoBehaviour
 		lewo = true ;
 		prawo = false;
 
-		int wec3 = 0 ;
 		Quaternion rot = KontPlayTr.localRotation;
 		Vector3 euler = rot.eulerAngles;
-		euler.y = wec3;
+		euler.y = 0;
 		rot.eulerAngles = euler;	
 		KontPlayTr.localRotation = rot;
 	
@@ -425,9 +419,8 @@ public class JetPuck : MonoBehaviour
 			// for dynamic bodies.
 			if(rigidbody.isKinematic == false)
 			{
-				int nll = 0 ;
 				Vector3 vel = rigidbody.velocity;
-					vel.y = nll;
+					vel.y = 0;
 					rigidbody.velocity = vel;
 				
 			}
@@ -449,9 +442,8 @@ public class JetPuck : MonoBehaviour
 			{
 				mOnGround = false;
 				
-				float dwa = rigidbody.velocity.y * spwolninie ;
 				Vector3 vel = rigidbody.velocity;
-				vel.y = dwa;
+				vel.y *= spwolninie;
 				rigidbody.velocity = vel;
 				
 				rigidbody.AddForce(new Vector3(0,sila,0),ForceMode.Acceleration );
@@ -462,9 +454,8 @@ public class JetPuck : MonoBehaviour
 			
 			if( Org.instance.podlogaY+1.2f < trans.position.y )
 			{
-				float dwa = rigidbody.velocity.y * 0.95f ;
 				Vector3 vel = rigidbody.velocity;
-				vel.y = dwa;
+				vel.y *= 0.95f;
 				rigidbody.velocity = vel;
 				
 				rigidbody.AddForce(Physics.gravity * (gravityMultiplier*0.2f) ,ForceMode.Acceleration );
@@ -634,27 +625,24 @@ public class JetPuck : MonoBehaviour
 	 public virtual void  SpamujYou (){
 		
 		wlaczony = false ;
-		GameObject ParaObj ;
 		
 		// Steam effect is placed at z -0.5, in front of the scene.
-		ParaObj = (GameObject)Instantiate(para , new Vector3(trans.position.x ,trans.position.y , -0.5F) , trans.rotation );
+		Instantiate(para , new Vector3(trans.position.x ,trans.position.y , -0.5F) , trans.rotation );
 		
-		 GameObject woj2 ;
-		 
-		 woj2 = (GameObject)Instantiate(Org.instance.Player , new Vector3(transform.position.x , transform.position.y+0F , 0) , transform.rotation );
+		 GameObject nowyPlayer = (GameObject)Instantiate(Org.instance.Player , new Vector3(transform.position.x , transform.position.y , 0) , transform.rotation );
 		
 		 
-		 Org.instance.PlayerWgrze = woj2 ;
+		 Org.instance.PlayerWgrze = nowyPlayer ;
 		 
-		 Org.instance.PlayerInG = woj2.transform ;
+		 Org.instance.PlayerInG = nowyPlayer.transform ;
 		 
 		 // Re-bind the touch handler and camera to the new hero before this object is destroyed.
-		 Org.instance.touch.Player = ( You)woj2.GetComponent(typeof( You));
+		 Org.instance.touch.Player = ( You)nowyPlayer.GetComponent(typeof( You));
 		 
 		 
 		 
-		Org.instance.KamSkr.targetTrans = woj2.transform ;
-		woj2.SendMessage("Odradzanie2");
+		Org.instance.KamSkr.targetTrans = nowyPlayer.transform ;
+		nowyPlayer.SendMessage("Odradzanie2");
 		
 		
 		

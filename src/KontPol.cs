@@ -36,18 +36,16 @@ public class KontPol : MonoBehaviour
 			if(trans.localEulerAngles.y != 180)
 		{	
 				rotBool = true;
-				int wec3 = 180;
 				Vector3 rot = trans.localEulerAngles ;
-				rot.y = wec3;
+				rot.y = 180;
 				trans.localEulerAngles = rot ;
 		}
 			if(!EnemyS.mRight)
 				if(trans.localEulerAngles.y != 0)
 		{	
 				rotBool = false;
-				int wec3 = 0;
 				Vector3 rot = trans.localEulerAngles ;
-				rot.y = wec3;
+				rot.y = 0;
 				trans.localEulerAngles = rot ;
 			
 		}

@@ -141,15 +141,11 @@ public class KrowkaBanka : MonoBehaviour
 	/// </summary>
 	public virtual void  PrzeliImpact (Vector3 contactNewVelocity)
 	{
-		float a = NewVelocity.x - contactNewVelocity.x;
-		a *= Mathf.Sign(a);
-		float b = NewVelocity.y - contactNewVelocity.y;
-		b *= Mathf.Sign(b);
-		float c = a + b;
-		float d = c * 1;
-		d *= Mathf.Sign(d);
-		float e = d - SilaWytrzymImpaktu;
-		imapktSila = e;
+		float diffX = NewVelocity.x - contactNewVelocity.x;
+		diffX *= Mathf.Sign(diffX);
+		float diffY = NewVelocity.y - contactNewVelocity.y;
+		diffY *= Mathf.Sign(diffY);
+		imapktSila = diffX + diffY - SilaWytrzymImpaktu;
 	}
 	
 	public virtual IEnumerator OnCollisionEnter ( Collision other  )

@@ -31,13 +31,12 @@ public class KulaPralka : MonoBehaviour
 		// quarter.
 		skala1 += life * Time.deltaTime;
 		trail.time = Mathf.Lerp(1, 0, skala1);
-		float a;
-		a = Mathf.Lerp(speedPocz, speedPocz / 4, skala1);
+		float predkosc = Mathf.Lerp(speedPocz, speedPocz / 4, skala1);
 		wychylenie2 = Mathf.Lerp(0, wychylenie, skala1);
 		if (directionR)
-			trans.Translate(a * Time.deltaTime, 0, 0);
+			trans.Translate(predkosc * Time.deltaTime, 0, 0);
 		else
-			trans.Translate(-a * Time.deltaTime, 0, 0);
+			trans.Translate(-predkosc * Time.deltaTime, 0, 0);
 		// skala2 swings between plus and minus wychylenie2, flipping direction at each limit; it
 		// is added to y every frame, so the swing accumulates.
 		if (!(skala2 >= wychylenie2) && !blok)
@@ -48,10 +47,9 @@ public class KulaPralka : MonoBehaviour
 			blok = true;
 		else if (skala2 <= -wychylenie2)
 			blok = false;
-		float c = trans.position.y + skala2;
-		Vector3 d = trans.position;
-		d.y = c;
-		trans.position = d;
+		Vector3 poz = trans.position;
+		poz.y += skala2;
+		trans.position = poz;
 		// At the end of life the ball is replaced by the bomba prefab.
 		if (skala1 >= 1)
 		{

@@ -25,19 +25,18 @@ public class LaserStrL : MonoBehaviour
 	{
 		// Mirror of LaserStr; the z of 360 tilts the look vector so LookRotation yields a z angle
 		// toward the player.
-		Vector3 a = new Vector3(trans.position.x, trans.position.y, 0) - Org.PozYou;
-		a.z = 360;
-		Quaternion b = Quaternion.LookRotation(a, new Vector3(0, 0, 1));
+		Vector3 kierunek = new Vector3(trans.position.x, trans.position.y, 0) - Org.PozYou;
+		kierunek.z = 360;
+		Quaternion obrot = Quaternion.LookRotation(kierunek, new Vector3(0, 0, 1));
 		// Slerp by deltaTime turns gradually toward the player.
-		Pusty.localRotation = Quaternion.Slerp(Pusty.localRotation, b, Time.deltaTime * 1);
+		Pusty.localRotation = Quaternion.Slerp(Pusty.localRotation, obrot, Time.deltaTime);
 		// The barrel follows only for angles between 180 and 360 degrees, the opposite arc to
 		// LaserStr.
 		if (Pusty.localEulerAngles.z < 360)
 		{
 			if (Pusty.localEulerAngles.z > 180)
 			{
-				Vector3 katy;
-				katy = LaserTlow.localEulerAngles;
+				Vector3 katy = LaserTlow.localEulerAngles;
 				katy.z = Pusty.localEulerAngles.z;
 				LaserTlow.localEulerAngles = katy;
 			}

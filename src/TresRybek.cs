@@ -84,11 +84,9 @@ public class TresRybek : MonoBehaviour {
 		// odliczanieK must stay below KrIlosc so the slot is filled; with KrewIlsc = 5 it wraps 4
 		// -> 0.
 		BloodTransforms[odliczanieK].position = poz;
-		int a;
-		Vector3 nowyY = BloodTransforms[odliczanieK].localEulerAngles;
-		a = UnityEngine.Random.Range(-360, 360);
-		nowyY.z = a;
-		BloodTransforms[odliczanieK].localEulerAngles = nowyY;
+		Vector3 katy = BloodTransforms[odliczanieK].localEulerAngles;
+		katy.z = UnityEngine.Random.Range(-360, 360);
+		BloodTransforms[odliczanieK].localEulerAngles = katy;
 		KrewAnim[odliczanieK].PlayFrom("KrewAnim", 0);
 		odliczanieK ++;
 		if (odliczanieK > KrewIlsc -1) odliczanieK=0;
@@ -169,11 +167,9 @@ public class TresRybek : MonoBehaviour {
 					}
 					GameObject nowaRybka = (GameObject) Instantiate (FishPrefab,spamer[idSpam].position, spamer[idSpam].rotation);
 					nowaRybka.transform.parent = Basen;
-					int a;
-					Vector3 nowyY = nowaRybka.transform.localEulerAngles;
-					a =UnityEngine.Random.Range(-180, 360);
-					nowyY.z = a;
-					nowaRybka.transform.localEulerAngles = nowyY;
+					Vector3 katy = nowaRybka.transform.localEulerAngles;
+					katy.z = UnityEngine.Random.Range(-180, 360);
+					nowaRybka.transform.localEulerAngles = katy;
 					Fish[ilosc] = nowaRybka.transform;
 					FishScripts[ilosc] = (rybka)nowaRybka.GetComponent(typeof(rybka));
 					FishScripts[ilosc].Target = Target1;

@@ -70,8 +70,7 @@ for (int i = 0; i <= 4; i++) {
 	
 	public virtual void OnTriggerExit(Collider other){
 		if (other.gameObject.tag == "Enemy") {
-			float license;
-			license=0;
+			int wolne = 0;
 			for (int i = 0; i <= 4; i++) {
 				if (wrogowie[i] == other.gameObject.transform) {
 					wrogowie[i] = null;
@@ -80,11 +79,11 @@ for (int i = 0; i <= 4; i++) {
 				
 			}
 			for (int i = 0; i <= 4; i++) {
-				if (wrogowie[i] == null) license +=1;
+				if (wrogowie[i] == null) wolne +=1;
 				else if (target == other.gameObject.transform) target = wrogowie[i];
 			}
 			// A departed target passes to the first enemy still inside; with all five slots empty it is dropped.
-			if (license == 5) target = null;
+			if (wolne == 5) target = null;
 		}
 	}
 	public virtual void Main () {}

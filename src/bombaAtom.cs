@@ -59,19 +59,13 @@ public class bombaAtom : MonoBehaviour {
 	/// their RGB unchanged.
 	/// </summary>
 	public void value2(float x){
-		Color ccc = Swiatelko.color;
-		float con = x;
-		ccc.a = con;
-		Color nowyKolor = ccc;
-		Swiatelko.color = nowyKolor;
+		Color kolor = Swiatelko.color;
+		kolor.a = x;
+		Swiatelko.color = kolor;
 
-		Color ccc2 = swiatelko2.color;
-		float con2 = x;
-		ccc2.a = con2;
-		Color nowyKolor2 = ccc2;
-		swiatelko2.color = nowyKolor2;
-		tk2dSpriteDefinition numerS = Swiatelko.GetCurrentSpriteDef();
-		tk2dSpriteDefinition numerS2 = swiatelko2.GetCurrentSpriteDef();
+		Color kolor2 = swiatelko2.color;
+		kolor2.a = x;
+		swiatelko2.color = kolor2;
 	}
 
 	// Update is called once per frame

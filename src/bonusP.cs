@@ -34,8 +34,7 @@ public class bonusP : MonoBehaviour {
 			// kept.
 			Vector3 screenpos = worldCamera.WorldToViewportPoint( TargetS ) ;
 			screenpos = guiCamera.ViewportToWorldPoint( screenpos );
-			trans.position = new Vector3(trans.position.x, screenpos.y, trans.position.z);
-			trans.position = new Vector3(screenpos.x, trans.position.y, trans.position.z);
+			trans.position = new Vector3(screenpos.x, screenpos.y, trans.position.z);
 		}
 	}
 	/// <summary>
@@ -51,7 +50,7 @@ public class bonusP : MonoBehaviour {
 		}
 		sourceA.audio.clip = AlarmSource;
 		// With EcxNal 5 the pitch is 1 + 5 / 2.5 = 3.
-		sourceA.audio.pitch = 1 + ((float)Org.EcxNal/2.5f);
+		sourceA.audio.pitch = 1 + (Org.EcxNal/2.5f);
 		numerL.text = "" + Org.EcxNal;
 		sourceA.audio.Play();
 		// Every bonus adds 20 to the score.

@@ -27,15 +27,13 @@ public class brzuchAnim : MonoBehaviour {
 	public void Move(){
 
 		if(yosS.mOnRight){
-			int rozmm = 0;
 			Quaternion rozna = trans.localRotation;
 			// Only the y of the quaternion is written, with the raw values 0 and 180.
-			rozna.y = rozmm;
+			rozna.y = 0;
 			trans.localRotation = rozna;
 		} else {
-			int rozm = 180;
 			Quaternion rozna = trans.localRotation;
-			rozna.y = rozm;
+			rozna.y = 180;
 			trans.localRotation = rozna;
 		}
 

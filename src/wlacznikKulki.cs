@@ -141,32 +141,24 @@ public class wlacznikKulki : MonoBehaviour
 			// Without a boost the ball is pushed 4 units per second toward the facing side.
 			if(PalyerS.mOnRight && !bylDop)
 			{
-				const int u = 4;							
-				float t;
 				Vector3 v = Player.rigidbody.velocity;							
-				v.x = t = u;							
+				v.x = 4;
 				Player.rigidbody.velocity = v;							
 			}
 			else if(!PalyerS.mOnRight && !bylDop)
 			{
-				const int u = -4;										
-				float t;
 				Vector3 v = Player.rigidbody.velocity;							
-				v.x = t = u;				
+				v.x = -4;
 				Player.rigidbody.velocity = v;				
 			}
 			else if(bylDop)
 			{
-				const int u = 0;										
-				float t;
 				Vector3 v = Player.rigidbody.velocity;							
-				v.x = t = u;				
+				v.x = 0;
 				Player.rigidbody.velocity = v;				
 				
-				const int u2 = -6;										
-				float t2;
 				Vector3 v2 = Player.rigidbody.velocity;							
-				v2.y = t2 = u2;				
+				v2.y = -6;
 				Player.rigidbody.velocity = v2;				
 			}
 			

@@ -55,10 +55,8 @@ public class wodorost : MonoBehaviour
 			
 			zlapany = false;
 			
-			const int u = 0;				
-			float t;				
 			Vector3 v = Org.instance.Duszek.transform.position;				
-			v.x = t = u;				
+			v.x = 0;
 			Org.instance.Duszek.transform.position = v;				
 			
 		}

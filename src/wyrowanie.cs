@@ -20,11 +20,9 @@ public class wyrowanie : MonoBehaviour
 	
 	public void Zero()
 	{
-		const int u = -140;
-		float t;
 		Vector3 v = transform.localEulerAngles;
 		
-		v.z = t = u;
+		v.z = -140;
 		
 		transform.localEulerAngles = v;	
 	}
@@ -32,11 +30,9 @@ public class wyrowanie : MonoBehaviour
 	
 	public void Jeden()
 	{
-		const int u = -90;
-		float t;
 		Vector3 v = transform.localEulerAngles;
 		
-		v.z = t = u;
+		v.z = -90;
 		
 		transform.localEulerAngles = v;	
 	}
@@ -44,11 +40,9 @@ public class wyrowanie : MonoBehaviour
 	
 	public void Dwa()
 	{
-		const int u = -45;
-		float t;
 		Vector3 v = transform.localEulerAngles;
 		
-		v.z = t = u;
+		v.z = -45;
 		
 		transform.localEulerAngles = v;	
 	}
@@ -56,11 +50,9 @@ public class wyrowanie : MonoBehaviour
 	
 	public void Trzy()
 	{
-		const int u = 45;
-		float t;
 		Vector3 v = transform.localEulerAngles;
 		
-		v.z = t = u;
+		v.z = 45;
 		
 		transform.localEulerAngles = v;	
 	}
@@ -68,11 +60,9 @@ public class wyrowanie : MonoBehaviour
 	
 	public void Cztery()
 	{
-		const int u = 0;
-		float t;
 		Vector3 v = transform.localEulerAngles;
 		
-		v.z = t = u;
+		v.z = 0;
 		
 		transform.localEulerAngles = v;	
 		// Only the last step closes the mission table.

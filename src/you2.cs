@@ -29,19 +29,15 @@ public class you2 : MonoBehaviour
 		// and 1.2 on X.
 		if(!wPrawo)
 		{		
-			const int u = -5;							
-			float t;
 			Vector3 v = rigidbody.velocity;							
-			v.x = t = u;							
+			v.x = -5;
 			rigidbody.velocity = v;							
 		}	
 	
 		else
 		{		
-			const int u = 5;			
-			float t;
 			Vector3 v = rigidbody.velocity;				
-			v.x = t = u;				
+			v.x = 5;
 			rigidbody.velocity = v;
 		}
 		

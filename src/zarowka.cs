@@ -68,19 +68,17 @@ public class zarowka : MonoBehaviour
 		
 		
 		
-		float t;
 		Vector3 v = Anim.transform.localEulerAngles;
 			
 		// Burst sprite and background get the same angle so each bulb shows a different turn.
-		v.z = t = AKasyno.Obr;
+		v.z = AKasyno.Obr;
 			
 		Anim.transform.localEulerAngles = v;
 		
 
-		t = AKasyno.Obr;
 		v = tlo.localEulerAngles;
 			
-		v.z = t;
+		v.z = AKasyno.Obr;
 			
 		tlo.localEulerAngles = v;
 		

@@ -1,14 +1,10 @@
 // Stand-in for the 2D Toolkit (tk2d) sprite classes src/ touches; no frames are drawn or animated.
 using UnityEngine;
 
-public class tk2dSpriteDefinition { public string name; }
-
 public class tk2dSprite : MonoBehaviour
 {
 	public Color color = Color.white;
 	public Vector3 scale = Vector3.one;
-	tk2dSpriteDefinition spriteDef = new tk2dSpriteDefinition();
-	public tk2dSpriteDefinition GetCurrentSpriteDef() { return spriteDef; }
 }
 
 public class tk2dSpriteAnimator : MonoBehaviour
