@@ -332,7 +332,6 @@ public class JetPuck : MonoBehaviour
 		if(dotyk == false)
 		{
 		// stopa 1
-		float nsp = 0.04f ;
 	    float dist = mCharacterHeight*0.2f;
 	 
 	    float mCharacterWidthNN = mCharacterWidth*0.1f;
@@ -341,7 +340,6 @@ public class JetPuck : MonoBehaviour
 	    Vector3 footLeft = getBottomCenter + (Vector3.right * mCharacterWidthNN + Vector3.up * (dist));
 	    Vector3 footRight = getBottomCenter + (Vector3.left * mCharacterWidthNN + Vector3.up * (dist));
 	    Vector3 down = Vector3.down;
-	    RaycastHit hit = new RaycastHit();
 	    Debug.DrawRay(footLeft, new Vector3(0,-0.1f,0),Color.green ,0.01F);
 	   
 		Debug.DrawRay(footRight, new Vector3(0,-0.1f,0),Color.blue ,dist);

@@ -23,7 +23,7 @@ public class StrzalK : MonoBehaviour {
 	public virtual void Update () {
 		if (move == true)MoveBullet();
 	}
-	public new virtual void Strzal() {
+	public virtual void Strzal() {
 		Bullet.SetActive(true);
 		// Each shot reuses the same Bullet object, so it is re-placed at the muzzle instead of
 		// being instantiated.
@@ -33,7 +33,7 @@ public class StrzalK : MonoBehaviour {
 		ASource.audio.pitch = 1;
 		ASource.audio.Play();
 	}
-	public new virtual void MoveBullet() {
+	public virtual void MoveBullet() {
 		// Moves transK, not Bullet, in world space toward negative x; the range check below reads
 		// transK.
 		transK.Translate(-speed * Time.deltaTime,0,0, Space.World);
@@ -47,12 +47,12 @@ public class StrzalK : MonoBehaviour {
 			Bullet.SetActive(false);
 		}
 	}
-	public new virtual void Dostalem() {
+	public virtual void Dostalem() {
 		Instantiate(this.bomba, this.transform.position, this.transform.rotation);
 		this.gameObject.SetActive(false);
 			WypuBonus();
 	}
-	public new virtual void WypuBonus() {
+	public virtual void WypuBonus() {
 		// Cycles hitBonusId through 0, 1, 2, so HitBonus needs at least three entries.
 		if (Org.hitBonusId <= 1){
 			Org.hitBonusId++;
@@ -64,7 +64,7 @@ public class StrzalK : MonoBehaviour {
 		HitBonus[Org.hitBonusId].SendMessage("D", this.transform.position.y);
 	}
 	//wbudowany skrypt Unity - prawie tak jak CollisionEnter tylko dodajemy tag na "isTrigger" na collaiderze, a wszelkie informację lądują w "OnTriggerEnter()", nie można używac obu. Kiedy gracz wejdzie w Trigger to skrypt będzie mógłw łaczyć sie do zdarzeń.
-	public new virtual void OnTriggerEnter (Collider other) {
+	public virtual void OnTriggerEnter (Collider other) {
 		//Mozna sprawdzac Tagi, ale lepsze sa layery.(literowki!)
 		if (other.gameObject.layer == 10){
 		Dostalem();
