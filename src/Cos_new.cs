@@ -352,10 +352,9 @@ public class Cos_new : UnityEngine.MonoBehaviour
         if (this.szafa)
         {
             bool mission35Done = false;
-            int i = 0;
             // The flag lets the mission step count at most once per break, even if mission 35
             // appears more than once in the drawn list.
-            for (; i <= Achiv.instance.WylosowaneMis.Length - 1; i += 1)
+            for (int i = 0; i <= Achiv.instance.WylosowaneMis.Length - 1; i += 1)
             {
                 if (Achiv.instance.WylosowaneMis[i] == 35 && !Achiv.instance.MisjeDoOsiag[35] && !mission35Done)
                 {
@@ -378,7 +377,7 @@ public class Cos_new : UnityEngine.MonoBehaviour
         // before use, so 4 wraps to 0.
         if (this.iloscMonet == 1)
         {
-            if (Org.IDMMonKont < 4)
+            if (Org.IDMMonKont < Org.MonKont1.Length - 1)
             {
                 Org.IDMMonKont += 1;
             }
@@ -402,8 +401,7 @@ public class Cos_new : UnityEngine.MonoBehaviour
                     Org.SejfPoz = this.transform.position;
                     Org.monKontF();
                     bool mission11Done = false;
-                    int j = 0;
-                    for (; j <= Achiv.instance.WylosowaneMis.Length - 1; j += 1)
+                    for (int j = 0; j <= Achiv.instance.WylosowaneMis.Length - 1; j += 1)
                     {
                         if (Achiv.instance.WylosowaneMis[j] == 11 && !Achiv.instance.MisjeDoOsiag[11] && !mission11Done)
                         {
@@ -417,10 +415,9 @@ public class Cos_new : UnityEngine.MonoBehaviour
         if (this.ifTv)
         {
             Org.TvKount++;
-            Org.instance.Mision22 = Org.instance.Mision22 + 1;
+            Org.instance.Mision22++;
             bool mission8Done = false;
-            int k = 0;
-            for (; k <= Achiv.instance.WylosowaneMis.Length - 1; k += 1)
+            for (int k = 0; k <= Achiv.instance.WylosowaneMis.Length - 1; k += 1)
             {
                 if (Achiv.instance.WylosowaneMis[k] == 8 && !Achiv.instance.MisjeDoOsiag[8] && !mission8Done)
                 {
@@ -496,7 +493,7 @@ public class Cos_new : UnityEngine.MonoBehaviour
     }
     public virtual void Mision11()
     {
-        Org.instance.Mision11 = Org.instance.Mision11 + 1;
+        Org.instance.Mision11++;
         if (Org.instance.Mision11 >= 10)
         {
             Achiv.instance.MisjeDoOsiag[11] = true;
@@ -507,7 +504,7 @@ public class Cos_new : UnityEngine.MonoBehaviour
     {
         if (Org.instance.WybranySPlayerObj[6])
         {
-            Org.instance.Mision35 = Org.instance.Mision35 + 1;
+            Org.instance.Mision35++;
             if (Org.instance.Mision35 >= 10)
             {
                 Achiv.instance.MisjeDoOsiag[35] = true;

@@ -75,7 +75,7 @@ public class JetPuck : MonoBehaviour
 	public virtual void  Start (){
 		// Static handle for other scripts; it is never cleared, so after SpamujYou it refers to a
 		// destroyed object.
-		instance = ((JetPuck)GetComponent (typeof(JetPuck)));
+		instance = this;
 		trans = transform;
 
 		

@@ -248,7 +248,7 @@ public class KrowkaBanka : MonoBehaviour
 		// One-coin pickups rotate through pool slots 0 to 4, advancing before use.
 		if (iloscMonet == 1)
 		{
-			if (Org.IDMMonKont >= 4)
+			if (Org.IDMMonKont >= Org.MonKont1.Length - 1)
 			{
 				Org.IDMMonKont = 0;
 			}
@@ -256,13 +256,13 @@ public class KrowkaBanka : MonoBehaviour
 			{
 				Org.IDMMonKont += 1;
 			}
-			Org.MonKont1[System.Convert.ToInt32(Org.IDMMonKont)].SendMessage("Rozbij", trans.position);
+			Org.MonKont1[(int)Org.IDMMonKont].SendMessage("Rozbij", trans.position);
 		}
 		else
 		{
 			if (iloscMonet == 3)
 			{
-				Org.MonKont3[System.Convert.ToInt32(Org.IDMMonKont3)].SendMessage("Rozbij", trans.position);
+				Org.MonKont3[(int)Org.IDMMonKont3].SendMessage("Rozbij", trans.position);
 				Org.monKont3F();
 			}
 			else
@@ -300,23 +300,23 @@ public class KrowkaBanka : MonoBehaviour
 		NewVelocity = Vector3.zero;
 		if (audioBreak != null)
 		{
-			// Random.Range with ints excludes 4, so a is 1, 2 or 3.
-			int a = Random.Range(1, 4);
-			if (a == 1)
+			// Random.Range with ints excludes 4, so source is 1, 2 or 3.
+			int source = Random.Range(1, 4);
+			if (source == 1)
 			{
 				Org.Asource1.audio.clip = audioBreak;
 				Org.Asource1.audio.Play();
 			}
 			else
 			{
-				if (a == 2)
+				if (source == 2)
 				{
 					Org.Asource2.audio.clip = audioBreak;
 					Org.Asource2.audio.Play();
 				}
 				else
 				{
-					if (a == 3)
+					if (source == 3)
 					{
 						Org.Asource3.audio.clip = audioBreak;
 						Org.Asource3.audio.Play();

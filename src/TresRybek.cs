@@ -73,12 +73,12 @@ public class TresRybek : MonoBehaviour {
 	/// calls reuse the oldest through odliczanieK.
 	/// </summary>
 	public void SpawnBlood(Vector3 poz) {
-		GameObject nowaRybka;
+		GameObject nowaKrew;
 		if (KrIlosc < KrewIlsc) {
-		 nowaRybka = (GameObject)Instantiate(KrewObj, poz, Basen.rotation);
-		nowaRybka.transform.parent = Basen;
-			BloodTransforms[KrIlosc] = nowaRybka.transform;
-		KrewAnim[KrIlosc] = (tk2dSpriteAnimator)nowaRybka.GetComponent(typeof(tk2dSpriteAnimator));
+		 nowaKrew = (GameObject)Instantiate(KrewObj, poz, Basen.rotation);
+		nowaKrew.transform.parent = Basen;
+			BloodTransforms[KrIlosc] = nowaKrew.transform;
+		KrewAnim[KrIlosc] = (tk2dSpriteAnimator)nowaKrew.GetComponent(typeof(tk2dSpriteAnimator));
 			KrIlosc++;
 	}
 		// odliczanieK must stay below KrIlosc so the slot is filled; with KrewIlsc = 5 it wraps 4
@@ -97,7 +97,6 @@ public class TresRybek : MonoBehaviour {
 	public virtual IEnumerator Spamowanie() {
 		Fish = new Transform[ilosc];
 		FishScripts = new rybka[ilosc];
-		TresRybek mySkr = (TresRybek)this.gameObject.GetComponent(typeof(TresRybek));
 		RybkiSZilosc = 0;
 		while (spamRyb > 0) {
 			RybkiSZilosc ++;
@@ -112,8 +111,8 @@ public class TresRybek : MonoBehaviour {
 			}
 			GameObject obj = (GameObject) Instantiate (RublsaSZ,spamer[idSpam].position, spamer[idSpam].rotation);
 			obj.transform.parent = Basen;
-			rybkaSz skrTyb = (rybkaSz)obj.GetComponent(typeof(rybkaSz));
-			skrTyb.Treser = mySkr;
+			rybkaSz skrRyb = (rybkaSz)obj.GetComponent(typeof(rybkaSz));
+			skrRyb.Treser = this;
 			
 			yield return null;
 		}
@@ -143,18 +142,16 @@ public class TresRybek : MonoBehaviour {
 				else {
 					idSpam = 0;
 				}
-				TresRybek mySkr = (TresRybek)this.gameObject.GetComponent(typeof(TresRybek));
 				GameObject obj = (GameObject) Instantiate (RublsaSZ,spamer[idSpam].position, spamer[idSpam].rotation);
 				obj.transform.parent = Basen;
-				rybkaSz skrTyb = (rybkaSz)obj.GetComponent(typeof(rybkaSz));
-				skrTyb.Treser = mySkr;
+				rybkaSz skrRyb = (rybkaSz)obj.GetComponent(typeof(rybkaSz));
+				skrRyb.Treser = this;
 				iloscRzarlaczy++;
 			}
 			// Runs once, only when RybkiSZilosc is zero or below; spamuj blocks it after that.
 			if (RybkiSZilosc <= 0 && spamuj == false)
 			{
 				spamuj = true;
-				TresRybek mySkr = (TresRybek)this.gameObject.GetComponent(typeof(TresRybek));
 				// Fills Fish from the last index down to 0, one fish every 0.3 s.
 				while (ilosc > 0) {
 					ilosc--;
@@ -173,7 +170,7 @@ public class TresRybek : MonoBehaviour {
 					Fish[ilosc] = nowaRybka.transform;
 					FishScripts[ilosc] = (rybka)nowaRybka.GetComponent(typeof(rybka));
 					FishScripts[ilosc].Target = Target1;
-					FishScripts[ilosc].Treser = mySkr;
+					FishScripts[ilosc].Treser = this;
 					yield return new WaitForSeconds(0.3f);
 				}
 				StartCoroutine (SpamujRekiny ());

@@ -38,9 +38,9 @@ public class bonusP : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Shows the bonus at height tt for two seconds, then hides the popup.
+	/// Shows the bonus at height wysokosc for two seconds, then hides the popup.
 	/// </summary>
-	public IEnumerator D (float tt){
+	public IEnumerator D (float wysokosc){
 		bool zrobione=false;
 		for(int z = 0; z <= Achiv.instance.WylosowaneMis.Length-1; z++){
 			if(Achiv.instance.WylosowaneMis[z] == 2 && !Achiv.instance.MisjeDoOsiag[2] && zrobione == false){
@@ -55,10 +55,10 @@ public class bonusP : MonoBehaviour {
 		sourceA.audio.Play();
 		// Every bonus adds 20 to the score.
 		Org.destrScore += 20;
-		Instantiate(partikle,new Vector3(0,tt,0),trans.rotation);
-		// The popup follows x 0.2 and y tt in world space.
+		Instantiate(partikle,new Vector3(0,wysokosc,0),trans.rotation);
+		// The popup follows x 0.2 and y wysokosc in world space.
 		TargetS.x = 0.2f;
-		TargetS.y = tt;
+		TargetS.y = wysokosc;
 		obliczaj = true;
 		animation.Play();
 		yield return new WaitForSeconds(2);
