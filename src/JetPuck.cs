@@ -20,7 +20,7 @@ public class JetPuck : MonoBehaviour
 	private bool stopa2Kol ;
 	private bool stopa1Kol ;
 	 public bool mOnGround;	// Specify if the character is on the ground
-	private Vector3 getBottomCenter;
+	private Vector3 bottomCenter;
 	
 	
 	public LayerMask maska;
@@ -126,7 +126,7 @@ public class JetPuck : MonoBehaviour
 		
 		
 		PrelObjWczyt.transform.parent = Panel ;
-		PrelObjWczyt.transform.localScale = new Vector3(1,1,1);
+		PrelObjWczyt.transform.localScale = Vector3.one;
 		PrelObjWczyt.transform.localPosition = new Vector3(-78,0,0);
 		
 		iTween.MoveTo(PrelObjWczyt , iTween.Hash("y" , -84, "islocal", true, "time" , 1, "easetype" , "easeInOutQuad"));
@@ -337,8 +337,8 @@ public class JetPuck : MonoBehaviour
 	    float mCharacterWidthNN = mCharacterWidth*0.1f;
 	    // Feet sit 10% of the width either side of the bottom centre and start 20% of the height
 	    // above it, so the 0.1 ray reaches just below the feet.
-	    Vector3 footLeft = getBottomCenter + (Vector3.right * mCharacterWidthNN + Vector3.up * (dist));
-	    Vector3 footRight = getBottomCenter + (Vector3.left * mCharacterWidthNN + Vector3.up * (dist));
+	    Vector3 footLeft = bottomCenter + (Vector3.right * mCharacterWidthNN + Vector3.up * (dist));
+	    Vector3 footRight = bottomCenter + (Vector3.left * mCharacterWidthNN + Vector3.up * (dist));
 	    Vector3 down = Vector3.down;
 	    Debug.DrawRay(footLeft, new Vector3(0,-0.1f,0),Color.green ,0.01F);
 	   
@@ -365,11 +365,10 @@ public class JetPuck : MonoBehaviour
 		
 		}else{
 			
-			Vector3 down = getBottomCenter;
 	    	RaycastHit hit = new RaycastHit();
-	    	Debug.DrawRay(down, new Vector3(0,-1,0),Color.green ,0.01F);
+	    	Debug.DrawRay(bottomCenter, new Vector3(0,-1,0),Color.green ,0.01F);
 	 
-	   		 if(Physics.Raycast(down, Vector3.down,out hit ,1.4f , maska)) // disntans do ziemi
+	   		 if(Physics.Raycast(bottomCenter, Vector3.down,out hit ,1.4f , maska)) // disntans do ziemi
 			{
 				distanceS = hit.distance ;
 				zasieg = true;
@@ -385,7 +384,7 @@ public class JetPuck : MonoBehaviour
 	 public virtual void  GetBottomCenter (){
 	
 	 // Bottom point is a fixed 0.13 below the pivot, not taken from the collider.
-	 getBottomCenter = new Vector3(trans.position.x , trans.position.y - 0.13f , trans.position.z);
+	 bottomCenter = new Vector3(trans.position.x , trans.position.y - 0.13f , trans.position.z);
 	
 	}
 	 public virtual void  RecalcBounds (){

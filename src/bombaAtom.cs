@@ -15,8 +15,8 @@ public class bombaAtom : MonoBehaviour {
 		// The object and both light sprites start at zero size, so the grow tweens always begin
 		// from nothing.
 		transform.localScale = Vector3.zero;
-		Swiatelko.scale = new Vector3(0,0,0);
-		swiatelko2.scale = new Vector3(0,0,0);
+		Swiatelko.scale = Vector3.zero;
+		swiatelko2.scale = Vector3.zero;
 		// The body grows to twice scala while the lights follow value1, so with scala 1 the body
 		// ends at 2 and the lights at 4 and 5.
 		iTween.ScaleTo(gameObject, new Hashtable(){

@@ -27,14 +27,14 @@ public class brzuchAnim : MonoBehaviour {
 	public void Move(){
 
 		if(yosS.mOnRight){
-			Quaternion rozna = trans.localRotation;
+			Quaternion obrot = trans.localRotation;
 			// Only the y of the quaternion is written, with the raw values 0 and 180.
-			rozna.y = 0;
-			trans.localRotation = rozna;
+			obrot.y = 0;
+			trans.localRotation = obrot;
 		} else {
-			Quaternion rozna = trans.localRotation;
-			rozna.y = 180;
-			trans.localRotation = rozna;
+			Quaternion obrot = trans.localRotation;
+			obrot.y = 180;
+			trans.localRotation = obrot;
 		}
 
 		// wLocie holds the last state, so the animations start once per change and are not
